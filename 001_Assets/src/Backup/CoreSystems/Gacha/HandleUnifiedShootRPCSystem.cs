@@ -1,0 +1,152 @@
+using Unity.Entities;
+using Unity.Burst;
+using UnityEngine;
+using Unity.NetCode;
+using Unity.Collections;
+using Unity.Transforms;
+
+///HandleUnifiedShootRPCSystem
+/// - Recibe en el servidor el RPC unificado de disparo y lo reparte a los clientes:
+///     1. SpawnOtherPlayerBullet para todos los clientes menos el shooter
+///     2. Efectos de impacto para todos los clientes:
+///          SpawnBloodFx si el objetivo es un jugador o un zombie,
+///          SpawnBulletHole + SpawnBulletImpact si el objetivo es el mundo
+///     3. Jugador alcanzado: recibe una copia del RPC
+///        Zombie alcanzado: pierde vida (50 con headshot, 25 sin él), se destruye al llegar a 0
+///        y se envía PedShotedAnim a todos los clientes
+[WorldSystemFilter(WorldSystemFilterFlags.ServerSimulation)]
+internal partial struct HandleUnifiedShootRPCSystem : ISystem
+{
+    public void OnUpdate(ref SystemState state)
+    {
+        var ecb = new EntityCommandBuffer(Allocator.Temp);
+
+        foreach (var (rpc, reqSrc, entity) in
+            SystemAPI.Query<RefRO<UnifiedShootRPC>, RefRO<ReceiveRpcCommandRequest>>().WithEntityAccess())
+        {
+            UnifiedShootRPC data = rpc.ValueRO;
+
+            // ===== 1. BROADCAST (todos los clientes conectados menos el shooter) =====
+            // — DISPARO DE OTROS JUGADORES (SpawnOtherPlayerBullet) —
+            foreach (var (otherNetId, otherEntity) in
+                SystemAPI.Query<RefRO<NetworkId>>().WithEntityAccess())
+            {
+                if (otherNetId.ValueRO.Value == data.shooterNetworkId)
+                    continue;
+
+                Entity bcast = ecb.CreateEntity();
+
+                ecb.AddComponent(bcast, new SpawnOtherPlayerBullet
+                {
+                    origin = data.origin,
+                    direction = data.direction,
+                    playerShooter = data.shooterEntity
+                });
+
+                ecb.AddComponent(bcast, new SendRpcCommandRequest
+                {
+                    TargetConnection = otherEntity
+                });
+            }
+
+            #region ==== UI EFFECTS ================
+            // ===== 3. UI EFFECTS (targeted) =====
+            // Efectos de impacto (sangre o agujero de bala) para cada cliente conectado.
+            if (data.targetType == UnifiedShootTargetType.Player || data.targetType == UnifiedShootTargetType.Zombie)
+            {
+                foreach (var (_, shooterEntity) in SystemAPI.Query<RefRO<NetworkId>>().WithEntityAccess())
+                {
+                    Entity uiClientId = ecb.CreateEntity();
+                    ecb.AddComponent(uiClientId, new SpawnBloodFx
+                    {
+                        position = data.hitPosition,
+                        shootOriginPosition = data.origin
+                    });
+                    ecb.AddComponent(uiClientId, new SendRpcCommandRequest
+                    {
+                        TargetConnection = shooterEntity
+                    });                    
+                }
+            }
+            else // World
+            {
+                foreach (var (_, shooterEntity) in SystemAPI.Query<RefRO<NetworkId>>().WithEntityAccess())
+                {
+                    Entity shooterClientId = ecb.CreateEntity();
+
+                    ecb.AddComponent(shooterClientId, new SpawnBulletHole
+                    {
+                        position = data.hitPosition,
+                        shootOriginPosition = data.origin
+                    });
+
+                    ecb.AddComponent(shooterClientId, new SpawnBulletImpact
+                    {
+                        position = data.hitPosition,
+                        shootOriginPosition = data.origin
+                    });
+
+                    ecb.AddComponent(shooterClientId, new SendRpcCommandRequest
+                    {
+                        TargetConnection = shooterEntity
+                    });
+                }
+            }
+            #endregion
+
+            #region ====== HIT TARGET =============
+            // ===== 2. HIT TARGET =====
+            // Jugador alcanzado: recibe su propia copia del RPC.
+            // Zombie alcanzado: se le aplica el daño y se avisa a todos los clientes.
+            if (data.targetType == UnifiedShootTargetType.Player)
+            {
+                Entity shooterEntity = Entity.Null;
+                foreach (var (shooterNetId, entityShooter) in
+                    SystemAPI.Query<RefRO<NetworkId>>().WithEntityAccess())
+                {
+                    if (shooterNetId.ValueRO.Value == data.hitNetworkId)
+                    {
+                        shooterEntity = entityShooter;
+                        break;
+                    }         
+                }   
+                if (shooterEntity != Entity.Null)
+                {
+                    // Crear copia del RPC directamente hacia el jugador alcanzado
+                    Entity copy = ecb.CreateEntity();
+                    ecb.AddComponent(copy, data);
+                    ecb.AddComponent(copy, new SendRpcCommandRequest
+                    {
+                        TargetConnection = shooterEntity
+                    });
+                }
+            }
+            else if (data.targetType == UnifiedShootTargetType.Zombie)
+            {
+                if (state.EntityManager.Exists(data.hitEntity))
+                {
+                    var e = ecb.CreateEntity();
+
+                    var t = state.EntityManager.GetComponentData<AIPedSynced>(data.hitEntity);
+                    t.hp -= rpc.ValueRO.headshot ? 50 : 25;
+                    if (t.hp <= 0) 
+                        ecb.DestroyEntity(data.hitEntity);
+                    else
+                        ecb.SetComponent<AIPedSynced>(data.hitEntity, t);
+
+                    ecb.AddComponent(e, new PedShotedAnim() { 
+                        headshot = data.headshot,
+                        pedHited = data.hitEntity});
+                    ecb.AddComponent(e, new SendRpcCommandRequest());
+                }
+            }
+
+            #endregion
+
+            ecb.DestroyEntity(entity);
+        }
+
+        ecb.Playback(state.EntityManager);
+        ecb.Dispose();
+    }
+}
