@@ -150,7 +150,7 @@ namespace Assembly_CSharp_Generated
         [BurstCompile(DisableDirectCall = true)]
         [MonoPInvokeCallback(typeof(GhostComponentSerializer.SerializeDelegate))]
         private static void AOT_Serialize(
-            [NoAlias]void* stateData,
+            [NoAlias]System.IntPtr stateData,
             System.IntPtr snapshotData, int snapshotOffset, int snapshotStride,
             int maskOffsetInBits, System.IntPtr componentData,
             int count, System.IntPtr baselines, ref DataStreamWriter writer, ref StreamCompressionModel compressionModel,

@@ -51,4 +51,19 @@ internal partial struct SoundReplicateClientSystem : ISystem
         state.RequireForUpdate<SoundRPC>();
         state.RequireForUpdate<NetworkStreamInGame>();
     }
+
+    public void OnUpdate(ref SystemState state)
+    {
+        var commandBuffer = new EntityCommandBuffer(Allocator.Temp);
+        var localId = SystemAPI.GetSingleton<NetworkId>().Value;
+        foreach (var (command, entity) in SystemAPI.Query<RefRO<SoundRPC>>().WithAll<ReceiveRpcCommandRequest>().WithEntityAccess())
+        {
+            if (command.ValueRO.originNetworkId != localId)
+                AkUnitySoundEngine.PostEvent(command.ValueRO.eventSoundId, Game.Instance.gameObject);
+            commandBuffer.DestroyEntity(entity);
+        }
+
+        commandBuffer.Playback(state.EntityManager);
+        commandBuffer.Dispose();
+    }
 }

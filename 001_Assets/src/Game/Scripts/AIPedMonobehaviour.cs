@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class AIPedMonobehaviour : MonoBehaviour
+{
+    public bool triggered;
+
+    public void Triggered()
+    {
+        triggered = true;
+    }
+}

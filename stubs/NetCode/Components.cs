@@ -1,0 +1,167 @@
+// Stand-in for Unity.NetCode (package com.unity.netcode): the connection, ghost, RPC and input
+// components and interfaces the project uses, and the system groups whose world filter its systems
+// inherit.
+using Unity.Collections;
+using Unity.Entities;
+
+namespace Unity.NetCode
+{
+    public struct NetworkId : IComponentData
+    {
+        public int Value;
+    }
+
+    public struct NetworkStreamConnection : IComponentData
+    {
+    }
+
+    public struct NetworkStreamInGame : IComponentData
+    {
+    }
+
+    public struct EnablePacketLogging : IComponentData
+    {
+    }
+
+    public struct GhostOwner : IComponentData
+    {
+        public int NetworkId;
+    }
+
+    public struct GhostOwnerIsLocal : IComponentData
+    {
+    }
+
+    public struct PredictedGhost : IComponentData
+    {
+    }
+
+    public struct AutoCommandTarget : IComponentData
+    {
+        public bool Enabled;
+    }
+
+    public struct PrespawnSceneLoaded : IBufferElementData
+    {
+        public ulong SubSceneHash;
+        public ulong BaselineHash;
+        public int FirstGhostId;
+        public int PrespawnCount;
+    }
+
+    public interface IRpcCommand : IComponentData
+    {
+    }
+
+    public struct SendRpcCommandRequest : IComponentData
+    {
+        /// <summary>The connection to send to; Entity.Null sends to every connection.</summary>
+        public Entity TargetConnection;
+    }
+
+    public struct ReceiveRpcCommandRequest : IComponentData
+    {
+        public Entity SourceConnection;
+    }
+
+    public struct StartStreamingSceneGhosts : IRpcCommand
+    {
+        public ulong SceneHash;
+    }
+
+    public struct StopStreamingSceneGhosts : IRpcCommand
+    {
+        public ulong SceneHash;
+    }
+
+    public struct NetworkTick : System.IEquatable<NetworkTick>
+    {
+        public NetworkTick(uint tickIndex) { SerializedData = tickIndex; }
+
+        public uint SerializedData { get; set; }
+        public uint TickIndexForValidTick => SerializedData;
+
+        public bool Equals(NetworkTick other) => SerializedData == other.SerializedData;
+        public override bool Equals(object obj) => obj is NetworkTick other && Equals(other);
+        public override int GetHashCode() => (int)SerializedData;
+        public override string ToString() => $"NetworkTick({SerializedData})";
+    }
+
+    /// <summary>The ticks whose input changed on this client (one singleton in each client world).</summary>
+    public struct UniqueInputTickMap : IComponentData
+    {
+        public NativeParallelHashMap<NetworkTick, NetworkTick>.ParallelWriter Value;
+    }
+
+    public interface IInputComponentData : IComponentData
+    {
+    }
+
+    public interface ICommandData : IBufferElementData
+    {
+        NetworkTick Tick { get; set; }
+    }
+
+    public struct InputBufferData<T> : ICommandData where T : unmanaged
+    {
+        public NetworkTick Tick { get; set; }
+        public T InternalInput;
+    }
+
+    public interface IInputEventHelper<T> where T : unmanaged
+    {
+        void DecrementEvents(ref T input, in T prevInput);
+        void IncrementEvents(ref T input, in T lastInput);
+    }
+
+    public interface ICommandDataSerializer<T> where T : unmanaged, ICommandData
+    {
+        void Serialize(ref DataStreamWriter writer, in RpcSerializerState state, in T data);
+        void Deserialize(ref DataStreamReader reader, in RpcDeserializerState state, ref T data);
+        void Serialize(ref DataStreamWriter writer, in RpcSerializerState state, in T data, in T baseline, StreamCompressionModel compressionModel);
+        void Deserialize(ref DataStreamReader reader, in RpcDeserializerState state, ref T data, in T baseline, StreamCompressionModel compressionModel);
+        uint CalculateChangeMask(in T snapshot, in T baseline);
+    }
+
+    /// <summary>Where one ghost's interpolated snapshots lie for CopyFromSnapshot.</summary>
+    public struct SnapshotData
+    {
+        public struct DataAtTick
+        {
+            public System.IntPtr SnapshotBefore;
+            public System.IntPtr SnapshotAfter;
+            public float InterpolationFactor;
+        }
+    }
+
+    [WorldSystemFilter(WorldSystemFilterFlags.ClientSimulation | WorldSystemFilterFlags.ServerSimulation | WorldSystemFilterFlags.ThinClientSimulation,
+        WorldSystemFilterFlags.ClientSimulation | WorldSystemFilterFlags.ServerSimulation | WorldSystemFilterFlags.ThinClientSimulation)]
+    public class GhostComponentSerializerCollectionSystemGroup
+    {
+        public struct NeverCreatedSingleton
+        {
+        }
+    }
+
+    [WorldSystemFilter(WorldSystemFilterFlags.ServerSimulation, WorldSystemFilterFlags.ServerSimulation)]
+    public class CommandReceiveSystemGroup
+    {
+    }
+
+    [WorldSystemFilter(WorldSystemFilterFlags.ClientSimulation, WorldSystemFilterFlags.ClientSimulation)]
+    public class CompareCommandSystemGroup
+    {
+    }
+
+    [WorldSystemFilter(WorldSystemFilterFlags.ClientSimulation | WorldSystemFilterFlags.ThinClientSimulation,
+        WorldSystemFilterFlags.ClientSimulation | WorldSystemFilterFlags.ThinClientSimulation)]
+    public class CommandSendSystemGroup
+    {
+    }
+
+    [WorldSystemFilter(WorldSystemFilterFlags.ClientSimulation | WorldSystemFilterFlags.ServerSimulation | WorldSystemFilterFlags.ThinClientSimulation,
+        WorldSystemFilterFlags.ClientSimulation | WorldSystemFilterFlags.ServerSimulation | WorldSystemFilterFlags.ThinClientSimulation)]
+    public class RpcCommandRequestSystemGroup
+    {
+    }
+}
