@@ -28,6 +28,8 @@ namespace Unity.Entities
 
         public bool IsEmptyIgnoreFilter => IsEmpty;
 
+        public Entity[] ToEntityArray(Allocator allocator) => Entities().ToArray();
+
         public int CalculateEntityCount() => entityManager.Matching(all, none).Count();
 
         public Entity GetSingletonEntity()
