@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using Unity.Collections;
 using Unity.Entities;
 
@@ -107,14 +108,22 @@ namespace Unity.NetCode
             return connections.Select(connection => manager.GetComponentData<Peer>(connection)).ToList();
         }
 
+        private static readonly ConditionalWeakTable<World, HashSet<Type>> serialized = new ConditionalWeakTable<World, HashSet<Type>>();
+
+        /// <summary>The RPC types of a world that a request system sends through their generated serializer.</summary>
+        internal static HashSet<Type> SentBySerializer(World world) => serialized.GetOrCreateValue(world);
+
         /// <summary>Sends every entity with SendRpcCommandRequest: each IRpcCommand component on it becomes
-        /// an entity at the target's peer, and the sent entity is destroyed.</summary>
+        /// an entity at the target's peer, and the sent entity is destroyed. RPC types that a request
+        /// system sends through their serializer are left to it.</summary>
         internal static void SendRpcs(World world)
         {
             var manager = world.EntityManager;
             foreach (var entity in manager.CreateEntityQuery(ComponentType.ReadOnly<SendRpcCommandRequest>()).Entities())
             {
                 var rpcs = manager.ComponentsOf(entity).OfType<IRpcCommand>().ToList();
+                if (rpcs.Any(rpc => SentBySerializer(world).Contains(rpc.GetType())))
+                    continue;
                 foreach (var peer in Peers(manager, manager.GetComponentData<SendRpcCommandRequest>(entity).TargetConnection))
                 {
                     foreach (var rpc in rpcs)

@@ -65,6 +65,7 @@ namespace Unity.NetCode
         public void OnCreate(ref SystemState state)
         {
             Query = state.GetEntityQuery(ComponentType.ReadWrite<TActionRequest>(), ComponentType.ReadOnly<SendRpcCommandRequest>());
+            NetworkLink.SentBySerializer(state.World).Add(typeof(TActionRequest));
         }
 
         public SendRpcData InitJobData(ref SystemState state) => new SendRpcData { entityManager = state.EntityManager };
