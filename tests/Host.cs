@@ -7,12 +7,15 @@ using UnityEngine;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Boots a server world and client worlds the way example/ does, and clears what the engine
-/// keeps between scenes (the GameObjects, the posted sounds) when the test ends.</summary>
+/// <summary>Boots a server world and client worlds the way example/ does, with the scene's Game and
+/// PlayerSpawn, and clears what the engine keeps between scenes (the GameObjects, the posted sounds)
+/// when the test ends.</summary>
 internal sealed class Host : IDisposable
 {
     public readonly World Server;
     public readonly List<World> Clients = new List<World>();
+    public readonly Game Game;
+    public readonly PlayerSpawn PlayerSpawn;
 
     public Host(int clients = 1)
     {
@@ -24,6 +27,9 @@ internal sealed class Host : IDisposable
             Clients.Add(client);
             ClientServerBootstrap.Connect(client, Server);
         }
+        Game = new GameObject("Game").AddComponent<Game>();
+        PlayerSpawn = new GameObject("PlayerSpawn").AddComponent<PlayerSpawn>();
+        PlayerSpawn.spawnNumber = -1;
     }
 
     public World Client => Clients[0];
@@ -59,6 +65,16 @@ internal sealed class Host : IDisposable
         world.EntityManager.CreateEntityQuery(ComponentType.ReadOnly<T>()).ToEntityArray(Unity.Collections.Allocator.Temp)
             .Select(e => world.EntityManager.GetComponentData<T>(e)).ToList();
 
+    /// <summary>The RPCs of type T that a world received; their entities are destroyed.</summary>
+    public static List<T> Take<T>(World world)
+    {
+        var entities = world.EntityManager.CreateEntityQuery(ComponentType.ReadOnly<T>(), ComponentType.ReadOnly<ReceiveRpcCommandRequest>()).ToEntityArray(Unity.Collections.Allocator.Temp);
+        var values = entities.Select(e => world.EntityManager.GetComponentData<T>(e)).ToList();
+        foreach (var entity in entities)
+            world.EntityManager.DestroyEntity(entity);
+        return values;
+    }
+
     public void Tick(int updates = 1)
     {
         for (int i = 0; i < updates; i++)
@@ -73,6 +89,8 @@ internal sealed class Host : IDisposable
     {
         foreach (var gameObject in GameObject.Live.ToList())
             UnityEngine.Object.Destroy(gameObject);
+        Game.Instance = null;
+        BloodScreenEffect.Instance = null;
         AkUnitySoundEngine.Posted.Clear();
         foreach (var client in Clients)
             client.Dispose();

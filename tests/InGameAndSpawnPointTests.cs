@@ -22,10 +22,8 @@ public class InGameAndSpawnPointTests
     public void SpawnPointsCountPerTeamAndATeamOutOfRangeGetsNoAnswer()
     {
         using var host = new Host();
-        var game = new GameObject("Game").AddComponent<Game>();
-        game.playerTeam = 1;
-        var playerSpawn = new GameObject("PlayerSpawn").AddComponent<PlayerSpawn>();
-        playerSpawn.spawnNumber = -1;
+        host.Game.playerTeam = 1;
+        var playerSpawn = host.PlayerSpawn;
         host.GoInGame();
 
         host.Tick(3);

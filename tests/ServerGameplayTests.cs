@@ -60,7 +60,6 @@ public class ServerGameplayTests
     public void ASoundPostedByOneClientIsPostedByTheOthers()
     {
         using var host = new Host(clients: 2);
-        new GameObject("Game").AddComponent<Game>();
         host.GoInGame();
         var emitter = new GameObject("Emitter");
 
@@ -119,8 +118,7 @@ public class ServerGameplayTests
     public void LeavingAMatchFreesTheCursorAndLeavesTheLobbyUnlessInTheTutorial(bool isTuto)
     {
         using var host = new Host();
-        var game = new GameObject("Game").AddComponent<Game>();
-        game.lobbyId = "lobby";
+        host.Game.lobbyId = "lobby";
         var playerId = AuthenticationService.Instance.PlayerId;
         LobbyService.Instance.Lobbies["lobby"] = new System.Collections.Generic.List<string> { playerId, "other player" };
         Cursor.lockState = CursorLockMode.Locked;
