@@ -20,6 +20,5 @@ namespace Unity.Burst.Intrinsics
 {
     public struct v128
     {
-        public ulong ULong0, ULong1;
     }
 }

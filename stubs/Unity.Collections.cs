@@ -20,16 +20,13 @@ namespace Unity.Collections
     {
     }
 
-    public struct FixedString64Bytes : IEquatable<FixedString64Bytes>
+    public struct FixedString64Bytes
     {
         private string value;
 
         public FixedString64Bytes(string source) { value = source; }
 
         public static implicit operator FixedString64Bytes(string source) => new FixedString64Bytes(source);
-        public bool Equals(FixedString64Bytes other) => ToString() == other.ToString();
-        public override bool Equals(object obj) => obj is FixedString64Bytes other && Equals(other);
-        public override int GetHashCode() => ToString().GetHashCode();
         public override string ToString() => value ?? string.Empty;
     }
 
@@ -67,17 +64,13 @@ namespace Unity.Collections
         }
     }
 
-    public struct NativeParallelHashMap<TKey, TValue> : IDisposable
+    public struct NativeParallelHashMap<TKey, TValue>
     {
         private Dictionary<TKey, TValue> map;
 
         public NativeParallelHashMap(int capacity, Allocator allocator) { map = new Dictionary<TKey, TValue>(capacity); }
 
-        public bool ContainsKey(TKey key) => map.ContainsKey(key);
-        public int Count() => map.Count;
-        public void Clear() => map.Clear();
         public ParallelWriter AsParallelWriter() => new ParallelWriter { map = map };
-        public void Dispose() { }
 
         public struct ParallelWriter
         {
@@ -105,10 +98,9 @@ namespace Unity.Collections
 
         public DataStreamWriter(int capacity, Allocator allocator) { buffer = new List<byte>(capacity); }
 
-        public int Length => buffer.Count;
         internal byte[] ToArray() => buffer.ToArray();
 
-        public bool WriteByte(byte value) { buffer.Add(value); return true; }
+        private void WriteByte(byte value) => buffer.Add(value);
         public bool WriteInt(int value) => WriteUInt((uint)value);
         public bool WriteUInt(uint value) => WriteULong(value, 4);
         public bool WriteULong(ulong value) => WriteULong(value, 8);
@@ -122,7 +114,6 @@ namespace Unity.Collections
         }
 
         public void WritePackedUInt(uint value, in StreamCompressionModel model) => WritePackedULong(value);
-        public void WritePackedInt(int value, in StreamCompressionModel model) => WritePackedULong(ZigZag(value));
         public void WritePackedIntDelta(int value, int baseline, in StreamCompressionModel model) => WritePackedULong(ZigZag((long)value - baseline));
         public void WritePackedUIntDelta(uint value, uint baseline, in StreamCompressionModel model) => WritePackedULong(ZigZag((long)value - baseline));
         public void WritePackedULongDelta(ulong value, ulong baseline, in StreamCompressionModel model) => WritePackedULong(ZigZag((long)(value - baseline)));
@@ -161,7 +152,7 @@ namespace Unity.Collections
         public int Length => data.Length;
         public int GetBytesRead() => position;
 
-        public byte ReadByte()
+        private byte ReadByte()
         {
             if (position >= data.Length)
                 throw new InvalidOperationException("DataStreamReader: read past the end of the stream");
@@ -182,7 +173,6 @@ namespace Unity.Collections
         }
 
         public uint ReadPackedUInt(in StreamCompressionModel model) => (uint)ReadPackedULong();
-        public int ReadPackedInt(in StreamCompressionModel model) => (int)UnZigZag(ReadPackedULong());
         public int ReadPackedIntDelta(int baseline, in StreamCompressionModel model) => (int)(baseline + UnZigZag(ReadPackedULong()));
         public uint ReadPackedUIntDelta(uint baseline, in StreamCompressionModel model) => (uint)(baseline + UnZigZag(ReadPackedULong()));
         public ulong ReadPackedULongDelta(ulong baseline, in StreamCompressionModel model) => baseline + (ulong)UnZigZag(ReadPackedULong());

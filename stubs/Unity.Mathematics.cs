@@ -4,7 +4,7 @@ using System;
 
 namespace Unity.Mathematics
 {
-    public struct float3 : IEquatable<float3>
+    public struct float3
     {
         public float x, y, z;
 
@@ -13,27 +13,19 @@ namespace Unity.Mathematics
         public static float3 operator +(float3 a, float3 b) => new float3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static float3 operator -(float3 a, float3 b) => new float3(a.x - b.x, a.y - b.y, a.z - b.z);
         public static float3 operator *(float3 a, float b) => new float3(a.x * b, a.y * b, a.z * b);
-        public static bool operator ==(float3 a, float3 b) => a.Equals(b);
-        public static bool operator !=(float3 a, float3 b) => !a.Equals(b);
-        public bool Equals(float3 other) => x == other.x && y == other.y && z == other.z;
-        public override bool Equals(object obj) => obj is float3 other && Equals(other);
-        public override int GetHashCode() => HashCode.Combine(x, y, z);
         public override string ToString() => $"float3({x}f, {y}f, {z}f)";
     }
 
-    public struct float4 : IEquatable<float4>
+    public struct float4
     {
         public float x, y, z, w;
 
         public float4(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 
-        public bool Equals(float4 other) => x == other.x && y == other.y && z == other.z && w == other.w;
-        public override bool Equals(object obj) => obj is float4 other && Equals(other);
-        public override int GetHashCode() => HashCode.Combine(x, y, z, w);
         public override string ToString() => $"float4({x}f, {y}f, {z}f, {w}f)";
     }
 
-    public struct quaternion : IEquatable<quaternion>
+    public struct quaternion
     {
         public float4 value;
 
@@ -41,9 +33,6 @@ namespace Unity.Mathematics
 
         public quaternion(float x, float y, float z, float w) { value = new float4(x, y, z, w); }
 
-        public bool Equals(quaternion other) => value.Equals(other.value);
-        public override bool Equals(object obj) => obj is quaternion other && Equals(other);
-        public override int GetHashCode() => value.GetHashCode();
         public override string ToString() => $"quaternion({value.x}f, {value.y}f, {value.z}f, {value.w}f)";
     }
 

@@ -54,7 +54,7 @@ namespace Unity.Entities
         /// <summary>A tag: a struct without instance fields.</summary>
         public bool IsZeroSized => Type.IsValueType && Type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Length == 0;
 
-        public bool IsBuffer => typeof(IBufferElementData).IsAssignableFrom(Type);
+        internal bool IsBuffer => typeof(IBufferElementData).IsAssignableFrom(Type);
 
         public bool Equals(ComponentType other) => Type == other.Type;
         public override bool Equals(object obj) => obj is ComponentType other && Equals(other);

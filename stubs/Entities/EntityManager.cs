@@ -78,10 +78,6 @@ namespace Unity.Entities
 
         public bool HasComponent<T>(Entity entity) => HasComponent(entity, typeof(T));
 
-        public bool HasComponent(Entity entity, ComponentType type) => HasComponent(entity, type.Type);
-
-        public bool HasBuffer<T>(Entity entity) => HasComponent(entity, typeof(T));
-
         public T GetComponentData<T>(Entity entity) => Box<T>(entity).Value;
 
         public void SetComponentData<T>(Entity entity, T value) => Box<T>(entity).Value = value;
@@ -104,8 +100,6 @@ namespace Unity.Entities
             SetComponentData(entity, value);
             return added;
         }
-
-        public bool RemoveComponent<T>(Entity entity) => Existing(entity).Components.Remove(typeof(T));
 
         public DynamicBuffer<T> AddBuffer<T>(Entity entity) where T : struct, IBufferElementData
         {

@@ -8,7 +8,6 @@ namespace Unity.Jobs
 {
     public struct JobHandle
     {
-        public void Complete() { }
     }
 }
 
@@ -56,7 +55,7 @@ namespace Unity.Entities
 
         public static JobHandle ScheduleParallel<T>(this T jobData, EntityQuery query, JobHandle dependsOn) where T : struct, IJobChunk => Schedule(jobData, query, dependsOn);
 
-        public static void Run<T>(this T jobData, EntityQuery query) where T : struct, IJobChunk
+        private static void Run<T>(T jobData, EntityQuery query) where T : struct, IJobChunk
         {
             var entities = query.Entities();
             if (entities.Count > 0)

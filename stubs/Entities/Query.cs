@@ -26,8 +26,6 @@ namespace Unity.Entities
 
         public bool IsEmpty => !entityManager.Matching(all, none).Any();
 
-        public bool IsEmptyIgnoreFilter => IsEmpty;
-
         public Entity[] ToEntityArray(Allocator allocator) => Entities().ToArray();
 
         public int CalculateEntityCount() => entityManager.Matching(all, none).Count();
@@ -102,7 +100,6 @@ namespace Unity.Entities
         internal DynamicBuffer(List<T> items) { this.items = items; }
 
         public int Length => items.Count;
-        public bool IsEmpty => items.Count == 0;
 
         public T this[int index]
         {
@@ -116,7 +113,6 @@ namespace Unity.Entities
             return items.Count - 1;
         }
 
-        public void RemoveAt(int index) => items.RemoveAt(index);
         public void Clear() => items.Clear();
 
         public IEnumerator<T> GetEnumerator() => items.GetEnumerator();
@@ -130,8 +126,6 @@ namespace Unity.Entities
         internal ComponentLookup(EntityManager entityManager) { this.entityManager = entityManager; }
 
         public T this[Entity entity] => entityManager.GetComponentData<T>(entity);
-
-        public bool HasComponent(Entity entity) => entityManager.HasComponent<T>(entity);
 
         public void Update(ref SystemState state) { entityManager = state.EntityManager; }
     }

@@ -69,9 +69,7 @@ namespace Unity.Entities
     {
         private SystemState state;
 
-        public World World => state.World;
         public EntityManager EntityManager => state.EntityManager;
-        public bool Enabled { get => state.Enabled; set => state.Enabled = value; }
 
         protected virtual void OnCreate() { }
         protected abstract void OnUpdate();
@@ -105,9 +103,6 @@ namespace Unity.Entities
         internal WorldUnmanaged(World world) { this.world = world; }
 
         public WorldFlags Flags => world.Flags;
-        public string Name => world.Name;
-        public bool IsServer() => (Flags & WorldFlags.GameServer) == WorldFlags.GameServer;
-        public bool IsClient() => (Flags & WorldFlags.GameClient) == WorldFlags.GameClient;
 
         public SystemState GetExistingSystemState<T>() => world.Systems.FirstOrDefault(s => s.SystemType == typeof(T));
     }
@@ -134,7 +129,6 @@ namespace Unity.Entities
         public WorldFlags Flags { get; }
         public EntityManager EntityManager { get; }
         public WorldUnmanaged Unmanaged => new WorldUnmanaged(this);
-        public bool IsCreated { get; private set; } = true;
 
         /// <summary>Runs after the systems of each update: the netcode link sends what they queued.</summary>
         internal event Action<World> AfterUpdate;
@@ -178,7 +172,6 @@ namespace Unity.Entities
 
         public void Dispose()
         {
-            IsCreated = false;
             if (DefaultGameObjectInjectionWorld == this)
                 DefaultGameObjectInjectionWorld = null;
         }

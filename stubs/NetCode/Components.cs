@@ -74,16 +74,13 @@ namespace Unity.NetCode
         public ulong SceneHash;
     }
 
-    public struct NetworkTick : System.IEquatable<NetworkTick>
+    public struct NetworkTick
     {
         public NetworkTick(uint tickIndex) { SerializedData = tickIndex; }
 
         public uint SerializedData { get; set; }
         public uint TickIndexForValidTick => SerializedData;
 
-        public bool Equals(NetworkTick other) => SerializedData == other.SerializedData;
-        public override bool Equals(object obj) => obj is NetworkTick other && Equals(other);
-        public override int GetHashCode() => (int)SerializedData;
         public override string ToString() => $"NetworkTick({SerializedData})";
     }
 

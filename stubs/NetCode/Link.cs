@@ -25,8 +25,6 @@ namespace Unity.NetCode
             return world;
         }
 
-        public static World CreateThinClientWorld(string name) => CreateWorld(name, WorldFlags.GameThinClient, WorldSystemFilterFlags.ThinClientSimulation);
-
         /// <summary>Links a client world to a server world; the server gives the client the next NetworkId
         /// (1, 2, ...). Returns the client's connection entity.</summary>
         public static Entity Connect(World client, World server)
