@@ -1,5 +1,5 @@
-// Stand-in for Unity.Entities (package com.unity.entities): systems, their state and attributes, and
-// the world that creates and updates them.
+// Stand-in for Unity.Entities (package com.unity.entities): systems and their state, the world that
+// creates and updates them, and the bootstrap that finds the project's systems.
 using System;
 using System.Collections.Generic;
 using System.Linq;
