@@ -26,8 +26,9 @@ namespace Unity.Entities
         public static bool TryGetSingleton<T>(out T value)
         {
             var query = Singleton<T>();
-            value = query.CalculateEntityCount() == 1 ? query.GetSingleton<T>() : default;
-            return query.CalculateEntityCount() == 1;
+            var found = query.CalculateEntityCount() == 1;
+            value = found ? query.GetSingleton<T>() : default;
+            return found;
         }
 
         public static T GetComponent<T>(Entity entity) => Manager.GetComponentData<T>(entity);
