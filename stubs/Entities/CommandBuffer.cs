@@ -10,57 +10,47 @@ namespace Unity.Entities
 {
     public sealed class EntityCommandBuffer : IDisposable
     {
-        private readonly List<Action<EntityManager, Func<Entity, Entity>>> commands = new List<Action<EntityManager, Func<Entity, Entity>>>();
+        private readonly List<Action<EntityManager>> commands = new List<Action<EntityManager>>();
+        private readonly Dictionary<Entity, Entity> created = new Dictionary<Entity, Entity>();
         private int placeholders;
 
         public EntityCommandBuffer(Allocator allocator) { }
 
-        public Entity CreateEntity() => Placeholder((manager, remap) => manager.CreateEntity());
+        public Entity CreateEntity() => Placeholder(manager => manager.CreateEntity());
 
-        public Entity Instantiate(Entity prefab) => Placeholder((manager, remap) => manager.Instantiate(remap(prefab)));
+        public Entity Instantiate(Entity prefab) => Placeholder(manager => manager.Instantiate(Remap(prefab)));
 
-        public void DestroyEntity(Entity entity) => commands.Add((manager, remap) => manager.DestroyEntity(remap(entity)));
+        public void DestroyEntity(Entity entity) => commands.Add(manager => manager.DestroyEntity(Remap(entity)));
 
-        public void AddComponent<T>(Entity entity) => commands.Add((manager, remap) => manager.AddComponent<T>(remap(entity)));
+        public void AddComponent<T>(Entity entity) => commands.Add(manager => manager.AddComponent<T>(Remap(entity)));
 
         public void AddComponent<T>(Entity entity, T component) =>
-            commands.Add((manager, remap) => manager.AddComponentData(remap(entity), EntityRemap<T>.Apply(component, remap)));
+            commands.Add(manager => manager.AddComponentData(Remap(entity), EntityRemap<T>.Apply(component, Remap)));
 
         public void SetComponent<T>(Entity entity, T component) =>
-            commands.Add((manager, remap) => manager.SetComponentData(remap(entity), EntityRemap<T>.Apply(component, remap)));
+            commands.Add(manager => manager.SetComponentData(Remap(entity), EntityRemap<T>.Apply(component, Remap)));
 
         public void AppendToBuffer<T>(Entity entity, T element) where T : struct, IBufferElementData =>
-            commands.Add((manager, remap) => manager.GetBuffer<T>(remap(entity)).Add(EntityRemap<T>.Apply(element, remap)));
+            commands.Add(manager => manager.GetBuffer<T>(Remap(entity)).Add(EntityRemap<T>.Apply(element, Remap)));
 
         public void Playback(EntityManager entityManager)
         {
-            var created = new Dictionary<Entity, Entity>();
-            Entity Remap(Entity entity) => created.TryGetValue(entity, out var real) ? real : entity;
+            created.Clear();
             foreach (var command in commands)
-            {
-                // Commands that make an entity are recorded by Placeholder, which numbers them in order.
-                if (command.Target is PlaceholderCommand maker)
-                    created[maker.Placeholder] = maker.Make(entityManager, Remap);
-                else
-                    command(entityManager, Remap);
-            }
+                command(entityManager);
         }
 
         public void Dispose() { }
 
-        private Entity Placeholder(Func<EntityManager, Func<Entity, Entity>, Entity> make)
+        /// <summary>Records a command that makes an entity, and gives the placeholder that stands for it.</summary>
+        private Entity Placeholder(Func<EntityManager, Entity> make)
         {
             var entity = new Entity { Index = -(++placeholders), Version = 0 };
-            commands.Add(new PlaceholderCommand { Placeholder = entity, Make = make }.Run);
+            commands.Add(manager => created[entity] = make(manager));
             return entity;
         }
 
-        private sealed class PlaceholderCommand
-        {
-            public Entity Placeholder;
-            public Func<EntityManager, Func<Entity, Entity>, Entity> Make;
-
-            public void Run(EntityManager manager, Func<Entity, Entity> remap) => Make(manager, remap);
-        }
+        /// <summary>The entity a placeholder became during Playback; any other entity as it is.</summary>
+        private Entity Remap(Entity entity) => created.TryGetValue(entity, out var real) ? real : entity;
     }
 }

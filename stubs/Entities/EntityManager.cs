@@ -11,6 +11,9 @@ namespace Unity.Entities
     internal interface IComponentBox
     {
         IComponentBox Clone();
+
+        /// <summary>The component's value; null for a buffer.</summary>
+        object Boxed { get; }
     }
 
     internal sealed class ComponentBox<T> : IComponentBox
@@ -18,6 +21,8 @@ namespace Unity.Entities
         public T Value;
 
         public IComponentBox Clone() => new ComponentBox<T> { Value = Value };
+
+        public object Boxed => Value;
     }
 
     internal sealed class BufferBox<T> : IComponentBox
@@ -30,6 +35,8 @@ namespace Unity.Entities
             clone.Items.AddRange(Items);
             return clone;
         }
+
+        public object Boxed => null;
     }
 
     public sealed class EntityManager
@@ -138,15 +145,7 @@ namespace Unity.Entities
             }
         }
 
-        internal IEnumerable<object> ComponentsOf(Entity entity)
-        {
-            foreach (var box in Existing(entity).Components.Values)
-            {
-                var field = box.GetType().GetField("Value");
-                if (field != null)
-                    yield return field.GetValue(box);
-            }
-        }
+        internal IEnumerable<object> ComponentsOf(Entity entity) => Existing(entity).Components.Values.Select(box => box.Boxed).Where(value => value != null);
 
         private bool HasComponent(Entity entity, Type type) => Record(entity)?.Components.ContainsKey(type) ?? false;
 
