@@ -68,7 +68,6 @@ namespace Unity.NetCode
     public struct GhostGroup { }
     public struct GhostImportance { }
     public class GhostInputSystemGroup { }
-    public struct GhostInstance { }
     public struct GhostOwnerComponent { }
     public struct GhostOwnerPredictedSwitchingQueue { }
     public struct GhostPredictionDisableSimulateSystem { }

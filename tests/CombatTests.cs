@@ -16,21 +16,15 @@ public class CombatTests
         return stain;
     }
 
-    private static Entity LocalPlayer(World client, int hp)
-    {
-        var player = client.EntityManager.CreateEntity();
-        client.EntityManager.AddComponentData(player, new PlayerSyncedData { hp = hp });
-        client.EntityManager.AddComponentData(player, new GhostOwnerIsLocal());
-        return player;
-    }
-
     [Fact]
     public void AnAIHitGoesToTheHitPlayerOnlyAndHurtsItsLocalPlayer()
     {
         using var host = new Host(clients: 2);
         host.GoInGame();
+        host.SpawnPeds();
         var stain = Stain();
-        var player = LocalPlayer(host.Clients[1], hp: 100);
+        var player = Host.Ped(host.Clients[1], 2, PedType.PLAYER);
+        var otherPlayer = Host.Ped(host.Clients[1], 1, PedType.PLAYER);
 
         Host.Send(host.Clients[0], new AIPedHitRPC { playerNetworkId = 2, damage = 15 }, Host.Connection(host.Clients[0]));
         host.Tick();
@@ -39,6 +33,7 @@ public class CombatTests
 
         host.Tick();
         Assert.Equal(85, host.Clients[1].EntityManager.GetComponentData<PlayerSyncedData>(player).hp);
+        Assert.Equal(100, host.Clients[1].EntityManager.GetComponentData<PlayerSyncedData>(otherPlayer).hp);
         Assert.True(stain.activeSelf);
         Assert.Empty(Host.All<AIPedHitRPC>(host.Clients[1]));
 
@@ -51,7 +46,9 @@ public class CombatTests
     [Fact]
     public void TheServerSpreadsAShotAndHurtsTheZombieItHits()
     {
-        using var host = new Host(clients: 3);
+        using var host = new Host(clients: 2);
+        host.GoInGame();
+        host.SpawnPeds();
         var shooter = host.Clients[0];
         void Shoot(UnifiedShootTargetType target, int hitNetworkId = 0, Entity hitEntity = default, bool headshot = false)
         {
@@ -65,40 +62,56 @@ public class CombatTests
         }
         int[] Counts<T>() => host.Clients.Select(client => Host.Take<T>(client).Count).ToArray();
 
-        Shoot(UnifiedShootTargetType.Player, hitNetworkId: 2);
-        Assert.Equal(new[] { 0, 1, 1 }, Counts<SpawnOtherPlayerBullet>());
-        Assert.Equal(new[] { 1, 1, 1 }, Counts<SpawnBloodFx>());
-        Assert.Equal(new[] { 0, 1, 0 }, Counts<UnifiedShootRPC>());
-        Assert.Equal(new[] { 0, 0, 0 }, Counts<SpawnBulletHole>());
+        Shoot(UnifiedShootTargetType.Player, hitNetworkId: 2, hitEntity: Host.Ped(shooter, 2, PedType.PLAYER));
+        Assert.Equal(new[] { 0, 1 }, Counts<SpawnOtherPlayerBullet>());
+        Assert.Equal(new[] { 1, 1 }, Counts<SpawnBloodFx>());
+        Assert.Empty(Host.Take<UnifiedShootRPC>(shooter));
+        Assert.Equal(Host.Ped(host.Clients[1], 2, PedType.PLAYER), Assert.Single(Host.Take<UnifiedShootRPC>(host.Clients[1])).hitEntity);
+        Assert.Equal(new[] { 0, 0 }, Counts<SpawnBulletHole>());
 
-        var zombie = host.Server.EntityManager.CreateEntity();
-        host.Server.EntityManager.AddComponentData(zombie, new AIPedSynced { hp = 60 });
-        Shoot(UnifiedShootTargetType.Zombie, hitEntity: zombie, headshot: true);
-        Assert.Equal(10, host.Server.EntityManager.GetComponentData<AIPedSynced>(zombie).hp);
-        Assert.All(host.Clients, client => Assert.True(Assert.Single(Host.Take<PedShotedAnim>(client)).headshot));
-        Assert.Equal(new[] { 1, 1, 1 }, Counts<SpawnBloodFx>());
-        Shoot(UnifiedShootTargetType.Zombie, hitEntity: zombie);
+        var zombie = Host.Ped(host.Server, 2, PedType.AI);
+        int ZombieHp() => host.Server.EntityManager.GetComponentData<AIPedSynced>(zombie).hp;
+        Shoot(UnifiedShootTargetType.Zombie, hitEntity: Host.Ped(shooter, 2, PedType.AI), headshot: true);
+        Assert.Equal(50, ZombieHp());
+        foreach (var client in host.Clients)
+        {
+            var anim = Assert.Single(Host.Take<PedShotedAnim>(client));
+            Assert.True(anim.headshot);
+            Assert.Equal(Host.Ped(client, 2, PedType.AI), anim.pedHited);
+        }
+        Assert.Equal(new[] { 1, 1 }, Counts<SpawnBloodFx>());
+        Shoot(UnifiedShootTargetType.Zombie, hitEntity: Host.Connection(shooter));
+        Assert.Equal(50, ZombieHp());
+        Assert.Equal(new[] { 0, 0 }, Counts<PedShotedAnim>());
+        Shoot(UnifiedShootTargetType.Zombie, hitEntity: Host.Ped(shooter, 2, PedType.AI));
+        Assert.Equal(25, ZombieHp());
+        Assert.Equal(new[] { 1, 1 }, Counts<PedShotedAnim>());
+        Shoot(UnifiedShootTargetType.Zombie, hitEntity: Host.Ped(shooter, 2, PedType.AI));
         Assert.False(host.Server.EntityManager.Exists(zombie));
-        Assert.Equal(new[] { 1, 1, 1 }, Counts<PedShotedAnim>());
+        Assert.Equal(new[] { 1, 1 }, Counts<PedShotedAnim>());
+        host.Tick();
+        Assert.All(host.Clients, client => Assert.Equal(new[] { PedType.PLAYER, PedType.PLAYER }, Host.All<Ped>(client).Select(ped => ped.type)));
 
         Counts<SpawnOtherPlayerBullet>();
         Counts<SpawnBloodFx>();
         Shoot(UnifiedShootTargetType.World);
-        Assert.Equal(new[] { 1, 1, 1 }, Counts<SpawnBulletHole>());
-        Assert.Equal(new[] { 1, 1, 1 }, Counts<SpawnBulletImpact>());
-        Assert.Equal(new[] { 0, 0, 0 }, Counts<SpawnBloodFx>());
+        Assert.Equal(new[] { 1, 1 }, Counts<SpawnBulletHole>());
+        Assert.Equal(new[] { 1, 1 }, Counts<SpawnBulletImpact>());
+        Assert.Equal(new[] { 0, 0 }, Counts<SpawnBloodFx>());
         Assert.Empty(Host.All<UnifiedShootRPC>(host.Server));
     }
 
     [Fact]
     public void AClientShowsTheShotsItReceives()
     {
-        using var host = new Host();
+        using var host = new Host(clients: 2);
         var game = host.Game;
         host.GoInGame();
+        host.SpawnPeds();
         var stain = Stain();
         var client = host.Client;
-        var player = LocalPlayer(client, hp: 15);
+        var player = Host.Ped(client, 1, PedType.PLAYER);
+        client.EntityManager.SetComponentData(player, new PlayerSyncedData { hp = 15 });
         var toClient = Host.Connection(host.Server, 1);
         void Deliver()
         {
@@ -106,7 +119,7 @@ public class CombatTests
             client.Update();
         }
 
-        var shot = new UnifiedShootRPC { targetType = UnifiedShootTargetType.Player, hitNetworkId = 1, hitEntity = player };
+        var shot = new UnifiedShootRPC { targetType = UnifiedShootTargetType.Player, hitNetworkId = 1, hitEntity = Host.Ped(host.Server, 1, PedType.PLAYER) };
         Host.Send(host.Server, shot, toClient);
         Deliver();
         Assert.Equal(5, client.EntityManager.GetComponentData<PlayerSyncedData>(player).hp);
@@ -124,9 +137,8 @@ public class CombatTests
             var model = new GameObject("Model");
             model.transform.parent = root.transform;
             var animator = model.AddComponent<Animator>();
-            var ped = client.EntityManager.CreateEntity();
-            client.EntityManager.AddComponentData(ped, new AnimatorReference { Animator = animator });
-            Host.Send(host.Server, new PedShotedAnim { headshot = headshot, pedHited = ped }, toClient);
+            client.EntityManager.AddComponentData(Host.Ped(client, 2, PedType.AI), new AnimatorReference { Animator = animator });
+            Host.Send(host.Server, new PedShotedAnim { headshot = headshot, pedHited = Host.Ped(host.Server, 2, PedType.AI) }, toClient);
             Deliver();
             Assert.True(ai.triggered);
             Assert.Equal(headshot ? "Headshoot" : "Hit", Assert.Single(animator.Triggers));
@@ -146,13 +158,18 @@ public class CombatTests
         AssertNear(facing * Quaternion.Euler(50, 0, -90), decal.transform.rotation);
 
         UnityEngine.Object.Destroy(blood);
+        UnityEngine.Object.Destroy(decal);
         game.bloodPrefab = null;
-        Host.Send(host.Server, new SpawnBloodFx { position = new float3(3, 1, 4), shootOriginPosition = new float3(0, 1, 0) }, toClient);
-        client.Unmanaged.GetExistingSystemState<RequestSpawPoint>().Enabled = false; // it needs Game too
-        Game.Instance = null;
         Host.Send(host.Server, new SpawnBloodFx { position = new float3(3, 1, 4), shootOriginPosition = new float3(0, 1, 0) }, toClient);
         Deliver();
         Assert.Null(GameObject.Find("Blood(Clone)"));
+        var onlyDecal = GameObject.Find("Decal(Clone)");
+        Assert.NotNull(onlyDecal);
+        UnityEngine.Object.Destroy(onlyDecal);
+        Game.Instance = null; // RequestSpawPoint, which needs Game too, throws and is logged; the next systems run
+        Host.Send(host.Server, new SpawnBloodFx { position = new float3(3, 1, 4), shootOriginPosition = new float3(0, 1, 0) }, toClient);
+        Deliver();
+        Assert.Null(GameObject.Find("Decal(Clone)"));
         Assert.Empty(Host.All<SpawnBloodFx>(client));
     }
 

@@ -7,36 +7,32 @@ using Xunit;
 
 public class CommandAndRpcTests
 {
-    /// <summary>Client 1's local player holds inputs at ticks 10, 11 (as 10) and 12 (changed); one client
-    /// update and one server update carry them to the server's player of NetworkId 1, and the client's
-    /// compare system (where there is one) marks tick 12 and not tick 11 as changed.</summary>
+    /// <summary>Client 2's ghost of its own ped (a player, or its zombie for AIPedAnimSynced) holds inputs at
+    /// ticks 10, 11 (as 10) and 12 (changed); one client update and one server update carry them to the
+    /// server's ped, and the client's compare system (where there is one) marks tick 12 and not tick 11 as
+    /// changed.</summary>
     private static void InputsReachTheServer<T>(T input, T changed, bool compared) where T : unmanaged
     {
-        using var host = new Host();
+        using var host = new Host(clients: 2);
         host.GoInGame();
-        Entity Player(World world)
-        {
-            var player = world.EntityManager.CreateEntity();
-            world.EntityManager.AddComponentData(player, new GhostOwner { NetworkId = 1 });
-            world.EntityManager.AddBuffer<InputBufferData<T>>(player);
-            return player;
-        }
+        host.SpawnPeds();
+        var client = host.Clients[1];
+        var type = typeof(T) == typeof(AIPedAnimSynced) ? PedType.AI : PedType.PLAYER;
         var inputs = new[]
         {
             new InputBufferData<T> { Tick = new NetworkTick(10), InternalInput = input },
             new InputBufferData<T> { Tick = new NetworkTick(11), InternalInput = input },
             new InputBufferData<T> { Tick = new NetworkTick(12), InternalInput = changed },
         };
-        var local = host.Client.EntityManager.GetBuffer<InputBufferData<T>>(Player(host.Client));
+        var local = client.EntityManager.GetBuffer<InputBufferData<T>>(Host.Ped(client, 2, type));
         foreach (var element in inputs)
             local.Add(element);
-        var onServer = Player(host.Server);
 
-        host.Client.Update();
+        client.Update();
         host.Server.Update();
 
-        Assert.Equal(inputs, host.Server.EntityManager.GetBuffer<InputBufferData<T>>(onServer).ToArray());
-        var changedTicks = Host.All<UniqueInputTickMap>(host.Client).Single().Value.map;
+        Assert.Equal(inputs, host.Server.EntityManager.GetBuffer<InputBufferData<T>>(Host.Ped(host.Server, 2, type)).ToArray());
+        var changedTicks = Host.All<UniqueInputTickMap>(client).Single().Value.map;
         Assert.Equal(compared ? new[] { new NetworkTick(12) } : new NetworkTick[0], changedTicks.Keys);
     }
 

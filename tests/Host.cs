@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Unity.Entities;
+using Unity.Mathematics;
 using Unity.NetCode;
+using Unity.Transforms;
 using UnityEngine;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -51,6 +53,49 @@ internal sealed class Host : IDisposable
         }
         Tick();
     }
+
+    /// <summary>As the game, once in game: the server's spawners hold baked ghost containers (players and
+    /// zombies at 100 hp); client 1 asks for a PLAYER at (1, 2, 3), client 2 for a PLAYER at (4, 5, 6) and
+    /// an AI at (7, 8, 9). One update later the server has made them and the clients hold their ghosts.</summary>
+    public void SpawnPeds()
+    {
+        var manager = Server.EntityManager;
+        manager.AddComponentData(manager.CreateEntity(), new PlayerSpawner { playerEmptyContainer = Container(PedType.PLAYER) });
+        manager.AddComponentData(manager.CreateEntity(), new AISpawner { aiEmptyContainer = Container(PedType.AI) });
+        foreach (var (client, type, position) in new[] { (0, PedType.PLAYER, new float3(1, 2, 3)), (1, PedType.PLAYER, new float3(4, 5, 6)), (1, PedType.AI, new float3(7, 8, 9)) })
+            Send(Clients[client], new PedCreationRequest { pedType = type, position = position, rotation = quaternion.identity }, Connection(Clients[client]));
+        Tick();
+    }
+
+    private Entity Container(PedType type)
+    {
+        var manager = Server.EntityManager;
+        var container = manager.CreateEntity();
+        manager.AddComponentData(container, new GhostInstance());
+        manager.AddComponentData(container, new Prefab());
+        manager.AddComponentData(container, new Ped());
+        manager.AddComponentData(container, new GhostOwner());
+        manager.AddComponentData(container, new PredictedGhost());
+        manager.AddComponentData(container, new ClientAuthTransform());
+        manager.AddComponentData(container, LocalTransform.FromPosition(default));
+        if (type == PedType.AI)
+        {
+            manager.AddComponentData(container, new AIPedSynced { hp = 100 });
+            manager.AddBuffer<InputBufferData<AIPedAnimSynced>>(container);
+        }
+        else
+        {
+            manager.AddComponentData(container, new PlayerSyncedData { hp = 100 });
+            manager.AddBuffer<InputBufferData<PlayerSyncedData>>(container);
+            manager.AddBuffer<InputBufferData<ClientAuthTransform>>(container);
+        }
+        return container;
+    }
+
+    /// <summary>A world's entity of the ped of that type that a NetworkId owns: on a client, its ghost.</summary>
+    public static Entity Ped(World world, int networkId, PedType type) =>
+        world.EntityManager.CreateEntityQuery(ComponentType.ReadOnly<Ped>()).ToEntityArray(Unity.Collections.Allocator.Temp)
+            .Single(e => world.EntityManager.GetComponentData<Ped>(e).type == type && world.EntityManager.GetComponentData<GhostOwner>(e).NetworkId == networkId);
 
     /// <summary>Sends an RPC from a world, as a system would: an entity with it and SendRpcCommandRequest.</summary>
     public static void Send<T>(World from, T rpc, Entity target = default) where T : struct, IRpcCommand

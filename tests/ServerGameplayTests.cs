@@ -11,49 +11,35 @@ using Xunit;
 
 public class ServerGameplayTests
 {
-    private static Entity Container(EntityManager manager, IComponentData marker)
-    {
-        var container = manager.CreateEntity();
-        manager.AddComponentData(container, new Ped());
-        manager.AddComponentData(container, new GhostOwner());
-        manager.AddComponentData(container, new PredictedGhost());
-        manager.AddComponentData(container, new ClientAuthTransform());
-        manager.AddComponentData(container, LocalTransform.FromPosition(default));
-        if (marker is AIPedSynced ai)
-            manager.AddComponentData(container, ai);
-        else
-            manager.AddComponentData(container, (PlayerSyncedData)marker);
-        return container;
-    }
-
     [Fact]
-    public void PedCreationInstantiatesTheRequestedContainerForTheRequester()
+    public void PedCreationMakesTheRequestedGhostForTheRequesterOnEveryClient()
     {
-        using var host = new Host();
+        using var host = new Host(clients: 2);
+        host.GoInGame();
+        host.SpawnPeds();
         var manager = host.Server.EntityManager;
-        manager.AddComponentData(manager.CreateEntity(), new PlayerSpawner { playerEmptyContainer = Container(manager, new PlayerSyncedData { hp = 100 }) });
-        manager.AddComponentData(manager.CreateEntity(), new AISpawner { aiEmptyContainer = Container(manager, new AIPedSynced { hp = 60 }) });
-        var connection = Host.Connection(host.Client);
 
-        Host.Send(host.Client, new PedCreationRequest { pedType = PedType.PLAYER, position = new float3(1, 2, 3), rotation = quaternion.identity }, connection);
-        host.Tick();
-
-        var linked = manager.GetBuffer<LinkedEntityGroup>(Host.Connection(host.Server, 1));
-        var player = Assert.Single(linked).Value;
+        var player = Assert.Single(manager.GetBuffer<LinkedEntityGroup>(Host.Connection(host.Server, 1))).Value;
         Assert.Equal(PedType.PLAYER, manager.GetComponentData<Ped>(player).type);
         Assert.Equal(1, manager.GetComponentData<GhostOwner>(player).NetworkId);
         Assert.Equal(new float3(1, 2, 3), manager.GetComponentData<LocalTransform>(player).Position);
         Assert.Equal(new float3(1, 2, 3), manager.GetComponentData<ClientAuthTransform>(player).Transform.Position);
         Assert.Equal(100, manager.GetComponentData<PlayerSyncedData>(player).hp);
+        var peds = manager.GetBuffer<LinkedEntityGroup>(Host.Connection(host.Server, 2)).Select(linked => linked.Value).ToArray();
+        Assert.Equal(new[] { PedType.PLAYER, PedType.AI }, peds.Select(ped => manager.GetComponentData<Ped>(ped).type));
+        Assert.Equal(2, manager.GetComponentData<GhostOwner>(peds[1]).NetworkId);
+        Assert.Equal(new float3(7, 8, 9), manager.GetComponentData<LocalTransform>(peds[1]).Position);
+        Assert.Equal(100, manager.GetComponentData<AIPedSynced>(peds[1]).hp);
         Assert.Empty(Host.All<PedCreationRequest>(host.Server));
 
-        Host.Send(host.Client, new PedCreationRequest { pedType = PedType.AI, position = new float3(4, 5, 6), rotation = quaternion.identity }, connection);
-        host.Tick();
-
-        var ai = manager.GetBuffer<LinkedEntityGroup>(Host.Connection(host.Server, 1))[1].Value;
-        Assert.Equal(PedType.AI, manager.GetComponentData<Ped>(ai).type);
-        Assert.Equal(60, manager.GetComponentData<AIPedSynced>(ai).hp);
-        Assert.Equal(new float3(4, 5, 6), manager.GetComponentData<LocalTransform>(ai).Position);
+        foreach (var (client, networkId) in new[] { (host.Clients[0], 1), (host.Clients[1], 2) })
+        {
+            Assert.Equal(new[] { 1, 2, 2 }, Host.All<GhostOwner>(client).Select(owner => owner.NetworkId));
+            var local = client.EntityManager.CreateEntityQuery(ComponentType.ReadOnly<GhostOwnerIsLocal>()).ToEntityArray(Unity.Collections.Allocator.Temp);
+            Assert.Equal(networkId == 1 ? 1 : 2, local.Length);
+            Assert.All(local, ghost => Assert.Equal(networkId, client.EntityManager.GetComponentData<GhostOwner>(ghost).NetworkId));
+            Assert.Equal(new float3(7, 8, 9), client.EntityManager.GetComponentData<LocalTransform>(Host.Ped(client, 2, PedType.AI)).Position);
+        }
     }
 
     [Fact]
@@ -78,23 +64,15 @@ public class ServerGameplayTests
     {
         using var host = new Host(clients: 2);
         host.GoInGame();
+        host.SpawnPeds();
         var manager = host.Server.EntityManager;
-        Entity Player(int networkId)
-        {
-            var player = manager.CreateEntity();
-            manager.AddComponentData(player, new GhostOwner { NetworkId = networkId });
-            manager.AddComponentData(player, new PlayerSyncedData());
-            manager.AddComponentData(player, LocalTransform.FromPosition(new float3(networkId, 0, 0)));
-            return player;
-        }
-        var player1 = Player(1);
-        Player(2);
+        var player1 = Host.Ped(host.Server, 1, PedType.PLAYER);
         FlagComponent Flag() => Assert.Single(Host.All<FlagComponent>(host.Server));
 
         Host.Send(host.Clients[0], new FlagRPC { isTaken = true }, Host.Connection(host.Clients[0]));
         host.Tick();
         Assert.Equal(player1, Flag().owner);
-        Assert.All(host.Clients, client => Assert.Equal(player1, Assert.Single(Host.All<FlagOwnerRPC>(client)).flagOwner));
+        Assert.All(host.Clients, client => Assert.Equal(Host.Ped(client, 1, PedType.PLAYER), Assert.Single(Host.All<FlagOwnerRPC>(client)).flagOwner));
 
         manager.SetComponentData(player1, LocalTransform.FromPosition(new float3(7, 8, 9)));
         host.Tick();

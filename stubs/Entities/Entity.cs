@@ -1,4 +1,4 @@
-// Stand-in for Unity.Entities (package com.unity.entities): entities, component kinds and the
+// Stand-in for Unity.Entities (package com.unity.entities): entities, the prefab tag, component kinds and the
 // component type handle.
 using System;
 using System.Reflection;
@@ -40,6 +40,11 @@ namespace Unity.Entities
     public struct LinkedEntityGroup : IBufferElementData
     {
         public Entity Value;
+    }
+
+    /// <summary>Marks a baked prefab: Instantiate leaves it off the copy, and queries skip it.</summary>
+    public struct Prefab : IComponentData
+    {
     }
 
     public struct ComponentType : IEquatable<ComponentType>

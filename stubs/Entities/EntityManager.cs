@@ -1,6 +1,6 @@
 // Stand-in for Unity.Entities (package com.unity.entities): the entity store of one world. Every
 // component (unmanaged or managed) is kept in a box per entity, every buffer in a list; queries walk
-// the live entities in creation order.
+// the live entities in creation order, skipping prefabs.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -73,12 +73,20 @@ namespace Unity.Entities
             record.Components.Clear();
         }
 
-        /// <summary>Copies every component and buffer of the prefab onto a new entity.</summary>
+        /// <summary>Copies every component and buffer of the prefab onto a new entity, but its Prefab tag.</summary>
         public Entity Instantiate(Entity prefab)
         {
-            var source = Record(prefab) ?? throw new ArgumentException($"{prefab} does not exist");
+            var entity = CopyFrom(this, prefab);
+            records[entity.Index].Components.Remove(typeof(Prefab));
+            return entity;
+        }
+
+        /// <summary>Copies every component and buffer of an entity, of this world or another, onto a new entity.</summary>
+        internal Entity CopyFrom(EntityManager source, Entity original)
+        {
+            var components = source.Existing(original).Components;
             var entity = CreateEntity();
-            foreach (var pair in source.Components)
+            foreach (var pair in components)
                 records[entity.Index].Components[pair.Key] = pair.Value.Clone();
             return entity;
         }
@@ -140,7 +148,7 @@ namespace Unity.Entities
             for (int index = 1; index < records.Count; index++)
             {
                 var record = records[index];
-                if (record.Alive && all.All(record.Components.ContainsKey) && !none.Any(record.Components.ContainsKey))
+                if (record.Alive && all.All(record.Components.ContainsKey) && !none.Any(record.Components.ContainsKey) && !record.Components.ContainsKey(typeof(Prefab)))
                     yield return new Entity { Index = index, Version = record.Version };
             }
         }
@@ -161,7 +169,8 @@ namespace Unity.Entities
     }
 
     /// <summary>Copies entity references held in component values, so that entities made by a command
-    /// buffer replace its placeholders (LinkedEntityGroup.Value, an RPC's entity fields).</summary>
+    /// buffer replace its placeholders (LinkedEntityGroup.Value, an RPC's entity fields) and an RPC's
+    /// entity fields name the receiving world's ghosts.</summary>
     internal static class EntityRemap<T>
     {
         private static readonly FieldInfo[] EntityFields = typeof(T).IsValueType

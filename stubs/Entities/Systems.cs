@@ -154,6 +154,8 @@ namespace Unity.Entities
             }
         }
 
+        /// <summary>Updates every system in order; one whose update throws is logged to the console and the
+        /// next one runs, as Unity logs and goes on.</summary>
         public void Update()
         {
             var previous = updating;
@@ -161,7 +163,16 @@ namespace Unity.Entities
             try
             {
                 foreach (var system in Systems.ToList())
-                    system.Update();
+                {
+                    try
+                    {
+                        system.Update();
+                    }
+                    catch (Exception exception)
+                    {
+                        Console.WriteLine($"{system.SystemType.Name}: {exception}");
+                    }
+                }
             }
             finally
             {

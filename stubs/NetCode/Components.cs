@@ -32,6 +32,11 @@ namespace Unity.NetCode
     {
     }
 
+    /// <summary>Marks a ghost: the server spawns a copy of it on each client that is in game.</summary>
+    public struct GhostInstance : IComponentData
+    {
+    }
+
     public struct PredictedGhost : IComponentData
     {
     }

@@ -1,7 +1,8 @@
 // Stand-in for Unity.NetCode's bootstrap and transport (package com.unity.netcode,
 // com.unity.transport): server and client worlds in one process, linked directly. Connecting makes a
-// connection entity on each side; after each world update the RPCs its systems queued arrive at the
-// peers as entities with ReceiveRpcCommandRequest.
+// connection entity on each side; after each server update its ghosts are spawned on the clients that
+// are in game, and after each world update the RPCs its systems queued arrive at the peers as entities
+// with ReceiveRpcCommandRequest, their entity fields naming the receiver's ghosts.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -52,6 +53,8 @@ namespace Unity.NetCode
                 var map = new NativeParallelHashMap<NetworkTick, NetworkTick>(32, Allocator.Persistent);
                 manager.AddComponentData(manager.CreateEntity(), new UniqueInputTickMap { Value = map.AsParallelWriter() });
             }
+            if (flags == WorldFlags.GameServer)
+                world.AfterUpdate += NetworkLink.SendGhosts;
             world.AfterUpdate += NetworkLink.SendRpcs;
             world.CreateSystems(DefaultWorldInitialization.GetAllSystems(filter).OrderBy(Phase));
             return world;
@@ -73,11 +76,13 @@ namespace Unity.NetCode
 
     internal static class NetworkLink
     {
-        /// <summary>The other side of a connection entity, and the command streams that came in on it.</summary>
+        /// <summary>The other side of a connection entity, the command streams that came in on it, and the
+        /// ghosts both sides hold: this world's entity to the other world's entity of the same ghost.</summary>
         internal sealed class Peer : IComponentData
         {
             public World World;
             public Entity Connection;
+            public readonly Dictionary<Entity, Entity> Ghosts = new Dictionary<Entity, Entity>();
             public readonly Dictionary<Type, Queue<byte[]>> Commands = new Dictionary<Type, Queue<byte[]>>();
 
             public Queue<byte[]> CommandsOf(Type commandType)
@@ -131,13 +136,47 @@ namespace Unity.NetCode
             }
         }
 
+        /// <summary>For each server connection in game: a ghost the server destroyed is destroyed on its client,
+        /// and every ghost (GhostInstance, no prefab) the client does not hold yet is spawned there as a copy
+        /// of its components and buffers, with GhostOwnerIsLocal where the client owns it.</summary>
+        internal static void SendGhosts(World server)
+        {
+            var manager = server.EntityManager;
+            var ghosts = manager.CreateEntityQuery(ComponentType.ReadOnly<GhostInstance>()).Entities();
+            foreach (var connection in manager.CreateEntityQuery(ComponentType.ReadOnly<Peer>(), ComponentType.ReadOnly<NetworkStreamInGame>()).Entities())
+            {
+                var peer = manager.GetComponentData<Peer>(connection);
+                var client = peer.World.EntityManager;
+                var clientPeer = client.GetComponentData<Peer>(peer.Connection);
+                foreach (var destroyed in peer.Ghosts.Keys.Where(ghost => !manager.Exists(ghost)).ToList())
+                {
+                    var copy = peer.Ghosts[destroyed];
+                    if (client.Exists(copy))
+                        client.DestroyEntity(copy);
+                    peer.Ghosts.Remove(destroyed);
+                    clientPeer.Ghosts.Remove(copy);
+                }
+                var networkId = manager.GetComponentData<NetworkId>(connection).Value;
+                foreach (var ghost in ghosts.Where(ghost => !peer.Ghosts.ContainsKey(ghost)))
+                {
+                    var copy = client.CopyFrom(manager, ghost);
+                    if (manager.HasComponent<GhostOwner>(ghost) && manager.GetComponentData<GhostOwner>(ghost).NetworkId == networkId)
+                        client.AddComponent<GhostOwnerIsLocal>(copy);
+                    peer.Ghosts[ghost] = copy;
+                    clientPeer.Ghosts[copy] = ghost;
+                }
+            }
+        }
+
         private static readonly MethodInfo Receive = typeof(NetworkLink).GetMethod(nameof(ReceiveRpc), BindingFlags.Static | BindingFlags.NonPublic);
 
+        /// <summary>Makes the RPC's entity at the peer; each entity field names the peer's entity of the same
+        /// ghost, or Entity.Null where it has none.</summary>
         private static void ReceiveRpc<T>(Peer peer, T rpc)
         {
             var manager = peer.World.EntityManager;
             var entity = manager.CreateEntity();
-            manager.AddComponentData(entity, rpc);
+            manager.AddComponentData(entity, EntityRemap<T>.Apply(rpc, ghost => peer.Ghosts.GetValueOrDefault(ghost)));
             manager.AddComponentData(entity, new ReceiveRpcCommandRequest { SourceConnection = peer.Connection });
         }
     }
