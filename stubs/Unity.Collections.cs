@@ -66,7 +66,7 @@ namespace Unity.Collections
 
     public struct NativeParallelHashMap<TKey, TValue>
     {
-        private Dictionary<TKey, TValue> map;
+        internal Dictionary<TKey, TValue> map;
 
         public NativeParallelHashMap(int capacity, Allocator allocator) { map = new Dictionary<TKey, TValue>(capacity); }
 

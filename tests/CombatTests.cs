@@ -50,13 +50,14 @@ public class CombatTests
         host.GoInGame();
         host.SpawnPeds();
         var shooter = host.Clients[0];
-        void Shoot(UnifiedShootTargetType target, int hitNetworkId = 0, Entity hitEntity = default, bool headshot = false)
+        void Shoot(UnifiedShootTargetType target, int hitNetworkId = 0, Entity hitEntity = default, bool headshot = false, int times = 1)
         {
-            Host.Send(shooter, new UnifiedShootRPC
-            {
-                shooterNetworkId = 1, origin = new float3(0, 1, 0), direction = new float3(0, 0, 1), hitPosition = new float3(0, 1, 9),
-                targetType = target, hitNetworkId = hitNetworkId, hitEntity = hitEntity, headshot = headshot,
-            }, Host.Connection(shooter));
+            for (var i = 0; i < times; i++)
+                Host.Send(shooter, new UnifiedShootRPC
+                {
+                    shooterNetworkId = 1, origin = new float3(0, 1, 0), direction = new float3(0, 0, 1), hitPosition = new float3(0, 1, 9),
+                    targetType = target, hitNetworkId = hitNetworkId, hitEntity = hitEntity, headshot = headshot,
+                }, Host.Connection(shooter));
             shooter.Update();
             host.Server.Update();
         }
@@ -86,8 +87,9 @@ public class CombatTests
         Shoot(UnifiedShootTargetType.Zombie, hitEntity: Host.Ped(shooter, 2, PedType.AI));
         Assert.Equal(25, ZombieHp());
         Assert.Equal(new[] { 1, 1 }, Counts<PedShotedAnim>());
-        Shoot(UnifiedShootTargetType.Zombie, hitEntity: Host.Ped(shooter, 2, PedType.AI));
+        Shoot(UnifiedShootTargetType.Zombie, hitEntity: Host.Ped(shooter, 2, PedType.AI), times: 2);
         Assert.False(host.Server.EntityManager.Exists(zombie));
+        Assert.Empty(Host.All<UnifiedShootRPC>(host.Server));
         Assert.Equal(new[] { 1, 1 }, Counts<PedShotedAnim>());
         host.Tick();
         Assert.All(host.Clients, client => Assert.Equal(new[] { PedType.PLAYER, PedType.PLAYER }, Host.All<Ped>(client).Select(ped => ped.type)));

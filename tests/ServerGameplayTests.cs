@@ -40,6 +40,12 @@ public class ServerGameplayTests
             Assert.All(local, ghost => Assert.Equal(networkId, client.EntityManager.GetComponentData<GhostOwner>(ghost).NetworkId));
             Assert.Equal(new float3(7, 8, 9), client.EntityManager.GetComponentData<LocalTransform>(Host.Ped(client, 2, PedType.AI)).Position);
         }
+
+        Host.Send(host.Clients[0], new PedCreationRequest { pedType = (PedType)2 }, Host.Connection(host.Clients[0]));
+        Host.Send(host.Clients[0], new PedCreationRequest { pedType = PedType.AI, position = new float3(3, 2, 1) }, Host.Connection(host.Clients[0]));
+        host.Tick();
+        Assert.Equal(new[] { PedType.PLAYER, PedType.AI }, manager.GetBuffer<LinkedEntityGroup>(Host.Connection(host.Server, 1)).Select(linked => manager.GetComponentData<Ped>(linked.Value).type));
+        Assert.Empty(Host.All<PedCreationRequest>(host.Server));
     }
 
     [Fact]

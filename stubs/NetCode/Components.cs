@@ -92,7 +92,7 @@ namespace Unity.NetCode
     /// <summary>The ticks whose input changed on this client (one singleton in each client world).</summary>
     public struct UniqueInputTickMap : IComponentData
     {
-        public NativeParallelHashMap<NetworkTick, NetworkTick>.ParallelWriter Value;
+        public NativeParallelHashMap<NetworkTick, NetworkTick> Value;
     }
 
     public interface IInputComponentData : IComponentData

@@ -51,7 +51,7 @@ namespace Unity.NetCode
             if (flags == WorldFlags.GameClient)
             {
                 var map = new NativeParallelHashMap<NetworkTick, NetworkTick>(32, Allocator.Persistent);
-                manager.AddComponentData(manager.CreateEntity(), new UniqueInputTickMap { Value = map.AsParallelWriter() });
+                manager.AddComponentData(manager.CreateEntity(), new UniqueInputTickMap { Value = map });
             }
             if (flags == WorldFlags.GameServer)
                 world.AfterUpdate += NetworkLink.SendGhosts;

@@ -123,16 +123,15 @@ internal partial struct HandleUnifiedShootRPCSystem : ISystem
             }
             else if (data.targetType == UnifiedShootTargetType.Zombie)
             {
-                if (state.EntityManager.Exists(data.hitEntity))
+                if (state.EntityManager.Exists(data.hitEntity) && state.EntityManager.GetComponentData<AIPedSynced>(data.hitEntity).hp > 0)
                 {
                     var e = ecb.CreateEntity();
 
                     var t = state.EntityManager.GetComponentData<AIPedSynced>(data.hitEntity);
                     t.hp -= rpc.ValueRO.headshot ? 50 : 25;
+                    state.EntityManager.SetComponentData(data.hitEntity, t);
                     if (t.hp <= 0) 
                         ecb.DestroyEntity(data.hitEntity);
-                    else
-                        ecb.SetComponent<AIPedSynced>(data.hitEntity, t);
 
                     ecb.AddComponent(e, new PedShotedAnim() { 
                         headshot = data.headshot,

@@ -38,7 +38,7 @@ namespace Assembly_CSharp_Generated
             var job = new CompareJob
             {
                 inputTypeHandle = m_Assembly_CSharp_Generated_PlayerSyncedDataPlayerSyncedDataInputBufferDataHandle,
-                map = m_TickMapQuery.GetSingletonRW<UniqueInputTickMap>().ValueRW.Value,
+                map = m_TickMapQuery.GetSingletonRW<UniqueInputTickMap>().ValueRW.Value.AsParallelWriter(),
             };
             state.Dependency = job.ScheduleParallel(m_Query, state.Dependency);
         }

@@ -37,7 +37,7 @@ namespace Assembly_CSharp_Generated
             var job = new CompareJob
             {
                 inputTypeHandle = m_Assembly_CSharp_Generated_ClientAuthTransformClientAuthTransformInputBufferDataHandle,
-                map = m_TickMapQuery.GetSingletonRW<Unity.NetCode.UniqueInputTickMap>().ValueRW.Value,
+                map = m_TickMapQuery.GetSingletonRW<Unity.NetCode.UniqueInputTickMap>().ValueRW.Value.AsParallelWriter(),
             };
             state.Dependency = job.ScheduleParallel(m_Query, state.Dependency);
         }

@@ -54,7 +54,8 @@ partial struct PedCreationRequestServerSystem : ISystem
                 
                 default:
                     Debug.LogError($"[PedCreationRequestServerSystem] Bad pedType request, look your switch / enum");
-                    break;
+                    ecb.DestroyEntity(entity);
+                    continue;
             }
             
             // Create new Pedestrian
