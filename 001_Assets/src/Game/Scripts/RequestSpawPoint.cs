@@ -24,25 +24,25 @@ public partial class RequestSpawPoint : SystemBase
         {
             if (!requestSended)
             {
-                var reqComp = commandBuffer.CreateEntity();
+                var requestEntity = commandBuffer.CreateEntity();
                 requestSended = true;
-                commandBuffer.AddComponent<SpawnPointRequest>(reqComp, new SpawnPointRequest()
+                commandBuffer.AddComponent<SpawnPointRequest>(requestEntity, new SpawnPointRequest()
                 {
                     playerTeam = Game.Instance.playerTeam
                 });
-                commandBuffer.AddComponent(reqComp, default(SendRpcCommandRequest));
+                commandBuffer.AddComponent(requestEntity, default(SendRpcCommandRequest));
 
             }
 
         }
 
-        foreach ((RefRO<ReceiveRpcCommandRequest> spawPointResp, RefRO<SpawnPointResponse> spawPointRequest,
-            Entity entRequest) in SystemAPI.Query<RefRO<ReceiveRpcCommandRequest>,
+        foreach ((RefRO<ReceiveRpcCommandRequest> receiveRpc, RefRO<SpawnPointResponse> spawnPointResponse,
+            Entity responseEntity) in SystemAPI.Query<RefRO<ReceiveRpcCommandRequest>,
 
             RefRO<SpawnPointResponse>>().WithEntityAccess())
             {
-                playerSpawn.spawnNumber = spawPointRequest.ValueRO.spawnPointId;
-                commandBuffer.DestroyEntity(entRequest);
+                playerSpawn.spawnNumber = spawnPointResponse.ValueRO.spawnPointId;
+                commandBuffer.DestroyEntity(responseEntity);
             }
             if (Game.Instance.connectMainServ)
             {

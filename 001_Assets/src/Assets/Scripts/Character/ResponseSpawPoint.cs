@@ -58,12 +58,12 @@ public partial struct ResponseSpawPoint : ISystem
 			}
 
 			Entity responseEntity = entityCommandBuffer.CreateEntity();
-			Entity sourceCo = receiveRpcRequest.ValueRO.SourceConnection;
+			Entity sourceConnection = receiveRpcRequest.ValueRO.SourceConnection;
 
 			entityCommandBuffer.AddComponent(responseEntity, new SpawnPointResponse
 			{
 				spawnPointId = spawnPoint.countSpawn[spawnPointRequest.ValueRO.playerTeam],
-				responseId = sourceCo
+				responseId = sourceConnection
 			});
 
 			spawnPoint.countSpawn[spawnPointRequest.ValueRO.playerTeam]++;
@@ -72,7 +72,7 @@ public partial struct ResponseSpawPoint : ISystem
 
 			entityCommandBuffer.AddComponent(responseEntity, new SendRpcCommandRequest
 			{
-				TargetConnection = sourceCo
+				TargetConnection = sourceConnection
 			});
 
 			entityCommandBuffer.AddComponent(entity, new TempDeleteRPC());

@@ -50,74 +50,74 @@ internal partial struct HandleUnifiedShootRPCSystem : ISystem
             }
 
             #region ==== UI EFFECTS ================
-            // ===== 3. UI EFFECTS (targeted) =====
+            // ===== 2. UI EFFECTS (targeted) =====
             // Efectos de impacto (sangre o agujero de bala) para cada cliente conectado.
             if (data.targetType == UnifiedShootTargetType.Player || data.targetType == UnifiedShootTargetType.Zombie)
             {
-                foreach (var (_, shooterEntity) in SystemAPI.Query<RefRO<NetworkId>>().WithEntityAccess())
+                foreach (var (_, connectionEntity) in SystemAPI.Query<RefRO<NetworkId>>().WithEntityAccess())
                 {
-                    Entity uiClientId = ecb.CreateEntity();
-                    ecb.AddComponent(uiClientId, new SpawnBloodFx
+                    Entity bloodFxRpc = ecb.CreateEntity();
+                    ecb.AddComponent(bloodFxRpc, new SpawnBloodFx
                     {
                         position = data.hitPosition,
                         shootOriginPosition = data.origin
                     });
-                    ecb.AddComponent(uiClientId, new SendRpcCommandRequest
+                    ecb.AddComponent(bloodFxRpc, new SendRpcCommandRequest
                     {
-                        TargetConnection = shooterEntity
+                        TargetConnection = connectionEntity
                     });                    
                 }
             }
             else // World
             {
-                foreach (var (_, shooterEntity) in SystemAPI.Query<RefRO<NetworkId>>().WithEntityAccess())
+                foreach (var (_, connectionEntity) in SystemAPI.Query<RefRO<NetworkId>>().WithEntityAccess())
                 {
-                    Entity shooterClientId = ecb.CreateEntity();
+                    Entity impactRpc = ecb.CreateEntity();
 
-                    ecb.AddComponent(shooterClientId, new SpawnBulletHole
+                    ecb.AddComponent(impactRpc, new SpawnBulletHole
                     {
                         position = data.hitPosition,
                         shootOriginPosition = data.origin
                     });
 
-                    ecb.AddComponent(shooterClientId, new SpawnBulletImpact
+                    ecb.AddComponent(impactRpc, new SpawnBulletImpact
                     {
                         position = data.hitPosition,
                         shootOriginPosition = data.origin
                     });
 
-                    ecb.AddComponent(shooterClientId, new SendRpcCommandRequest
+                    ecb.AddComponent(impactRpc, new SendRpcCommandRequest
                     {
-                        TargetConnection = shooterEntity
+                        TargetConnection = connectionEntity
                     });
                 }
             }
             #endregion
 
             #region ====== HIT TARGET =============
-            // ===== 2. HIT TARGET =====
+            // ===== 3. HIT TARGET =====
             // Jugador alcanzado: recibe su propia copia del RPC.
             // Zombie alcanzado: se le aplica el daño y se avisa a todos los clientes.
             if (data.targetType == UnifiedShootTargetType.Player)
             {
-                Entity shooterEntity = Entity.Null;
-                foreach (var (shooterNetId, entityShooter) in
+                Entity hitConnection = Entity.Null;
+                foreach (var (hitNetId, connectionEntity) in
                     SystemAPI.Query<RefRO<NetworkId>>().WithEntityAccess())
                 {
-                    if (shooterNetId.ValueRO.Value == data.hitNetworkId)
+                    if (hitNetId.ValueRO.Value == data.hitNetworkId)
                     {
-                        shooterEntity = entityShooter;
+                        hitConnection = connectionEntity;
                         break;
                     }         
                 }   
-                if (shooterEntity != Entity.Null)
+                if (hitConnection != Entity.Null)
                 {
                     // Crear copia del RPC directamente hacia el jugador alcanzado
                     Entity copy = ecb.CreateEntity();
                     ecb.AddComponent(copy, data);
                     ecb.AddComponent(copy, new SendRpcCommandRequest
                     {
-                        TargetConnection = shooterEntity
+                        TargetConnection = hitConnection
                     });
                 }
             }
@@ -125,18 +125,18 @@ internal partial struct HandleUnifiedShootRPCSystem : ISystem
             {
                 if (state.EntityManager.Exists(data.hitEntity) && state.EntityManager.GetComponentData<AIPedSynced>(data.hitEntity).hp > 0)
                 {
-                    var e = ecb.CreateEntity();
+                    var animRpc = ecb.CreateEntity();
 
-                    var t = state.EntityManager.GetComponentData<AIPedSynced>(data.hitEntity);
-                    t.hp -= rpc.ValueRO.headshot ? 50 : 25;
-                    state.EntityManager.SetComponentData(data.hitEntity, t);
-                    if (t.hp <= 0) 
+                    var aiPedSynced = state.EntityManager.GetComponentData<AIPedSynced>(data.hitEntity);
+                    aiPedSynced.hp -= rpc.ValueRO.headshot ? 50 : 25;
+                    state.EntityManager.SetComponentData(data.hitEntity, aiPedSynced);
+                    if (aiPedSynced.hp <= 0) 
                         ecb.DestroyEntity(data.hitEntity);
 
-                    ecb.AddComponent(e, new PedShotedAnim() { 
+                    ecb.AddComponent(animRpc, new PedShotedAnim() { 
                         headshot = data.headshot,
                         pedHited = data.hitEntity});
-                    ecb.AddComponent(e, new SendRpcCommandRequest());
+                    ecb.AddComponent(animRpc, new SendRpcCommandRequest());
                 }
             }
 

@@ -12,10 +12,10 @@ public static class StaticCallSounds
     public static void SyncSoundPlayer(GameObject gameObject, uint soundId)
     {
         var commandBuffer = new EntityCommandBuffer(Allocator.Temp);
-        var ra = commandBuffer.CreateEntity();
+        var rpc = commandBuffer.CreateEntity();
 
-        commandBuffer.AddComponent(ra, new SoundRPC { eventSoundId = soundId });
-        commandBuffer.AddComponent<SendRpcCommandRequest>(ra);
+        commandBuffer.AddComponent(rpc, new SoundRPC { eventSoundId = soundId });
+        commandBuffer.AddComponent<SendRpcCommandRequest>(rpc);
 
         commandBuffer.Playback(Game.Instance.entityManager);
         commandBuffer.Dispose();

@@ -24,13 +24,13 @@ public partial struct InGameStateServerSystem : ISystem
 
         
         // Get all requests in the buffer
-        foreach (var (request, amazingRequest, requestEntity) in SystemAPI.Query<RefRO<ReceiveRpcCommandRequest>, RefRO<InGameStateRequest>>().WithEntityAccess())
+        foreach (var (request, inGameStateRequest, requestEntity) in SystemAPI.Query<RefRO<ReceiveRpcCommandRequest>, RefRO<InGameStateRequest>>().WithEntityAccess())
         {
             var networkId = SystemAPI.GetComponent<NetworkId>(request.ValueRO.SourceConnection);
-            var connectionEntityOfA_StupidClient = request.ValueRO.SourceConnection;
+            var connectionEntity = request.ValueRO.SourceConnection;
         
             // Add the netcode component "NetworkInGame" to go IN game
-            ecb.AddComponent(connectionEntityOfA_StupidClient, new NetworkStreamInGame());
+            ecb.AddComponent(connectionEntity, new NetworkStreamInGame());
             Debug.Log($"[InGameStateServerSystem::OnUpdate] - New player has joined IG state");   
             
             ecb.DestroyEntity(requestEntity);

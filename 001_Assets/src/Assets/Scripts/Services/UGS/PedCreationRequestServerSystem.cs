@@ -38,7 +38,7 @@ partial struct PedCreationRequestServerSystem : ISystem
         {
             var networkId = networkIdFromEntity[receiveRpcCommandRequest.ValueRO.SourceConnection];
 
-            var connectionEntityOfA_StupidClient = receiveRpcCommandRequest.ValueRO.SourceConnection;
+            var connectionEntity = receiveRpcCommandRequest.ValueRO.SourceConnection;
             // Create the player using the player prefab
             var containerEntity = Entity.Null;
             var pedType = request.ValueRO.pedType;
@@ -88,7 +88,7 @@ partial struct PedCreationRequestServerSystem : ISystem
     
             // Add the player to the linked entity group to make sure it is destroyed
             // on disconnect.
-            ecb.AppendToBuffer(connectionEntityOfA_StupidClient, new LinkedEntityGroup { Value = containerInstance });
+            ecb.AppendToBuffer(connectionEntity, new LinkedEntityGroup { Value = containerInstance });
 
             // Finally destroy the request entity
             ecb.DestroyEntity(entity);

@@ -16,14 +16,14 @@ partial struct IAPedClientSystem : ISystem
     {
         EntityCommandBuffer ecb = new EntityCommandBuffer(Allocator.Temp);
 
-        foreach ((RefRO<AIPedHitRPC> AIPedHitRPC, Entity reqEntity)
+        foreach ((RefRO<AIPedHitRPC> hitRpc, Entity reqEntity)
             in SystemAPI.Query<RefRO<AIPedHitRPC>>().WithAll<ReceiveRpcCommandRequest>().WithEntityAccess())
         {
 
             foreach (var syncedData in
                 SystemAPI.Query<RefRW<PlayerSyncedData>>().WithAll<GhostOwnerIsLocal>())
             {
-                syncedData.ValueRW.hp -= AIPedHitRPC.ValueRO.damage;
+                syncedData.ValueRW.hp -= hitRpc.ValueRO.damage;
                 BloodScreenEffect.Instance.ShowBloodStain();
 
             }

@@ -12,7 +12,7 @@ partial struct IAPedSystem : ISystem
     {
         EntityCommandBuffer ecb = new EntityCommandBuffer(Allocator.Temp);
 
-        foreach ((RefRO<AIPedHitRPC> AIPedHitRPC, Entity reqEntity)
+        foreach ((RefRO<AIPedHitRPC> hitRpc, Entity reqEntity)
             in SystemAPI.Query<RefRO<AIPedHitRPC>>().WithAll<ReceiveRpcCommandRequest>().WithEntityAccess())
         {
             var rpcEntity = ecb.CreateEntity();
@@ -20,7 +20,7 @@ partial struct IAPedSystem : ISystem
 
             foreach ((RefRO<NetworkId> networkId, Entity playerEntity) in SystemAPI.Query<RefRO<NetworkId>>().WithEntityAccess())
             { 
-                if (networkId.ValueRO.Value == AIPedHitRPC.ValueRO.playerNetworkId)
+                if (networkId.ValueRO.Value == hitRpc.ValueRO.playerNetworkId)
                 {
                     targetEntity = playerEntity;
                     break;
@@ -29,7 +29,7 @@ partial struct IAPedSystem : ISystem
 
             if(targetEntity != Entity.Null)
             {
-                ecb.AddComponent(rpcEntity, AIPedHitRPC.ValueRO);
+                ecb.AddComponent(rpcEntity, hitRpc.ValueRO);
                 ecb.AddComponent(rpcEntity, new SendRpcCommandRequest { TargetConnection = targetEntity });
                 Debug.Log("Send rpc attack from serv");
             }

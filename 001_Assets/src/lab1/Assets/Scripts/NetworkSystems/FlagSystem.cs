@@ -79,9 +79,9 @@ internal partial struct FlagSystem : ISystem
             }
             if (flag.owner != Entity.Null && flag.isTake)
             {
-                var ownerTransfrom = state.EntityManager.GetComponentData<LocalTransform>(flag.owner);
-                flag.position = ownerTransfrom.Position;
-                flag.rotation = ownerTransfrom.Rotation;
+                var ownerTransform = state.EntityManager.GetComponentData<LocalTransform>(flag.owner);
+                flag.position = ownerTransform.Position;
+                flag.rotation = ownerTransform.Rotation;
                 SystemAPI.SetSingleton(flag);
             }
             entityCommandBuffer.Playback(state.EntityManager);
