@@ -46,15 +46,15 @@ namespace Unity_NetCode_Generated_Unity_Transforms
         private static void CopyFromSnapshotGenerated(in global::Unity.NetCode.GhostDeserializerState deserializerState, ref global::Unity.Transforms.LocalTransform component, float snapshotInterpolationFactor, float snapshotInterpolationFactorRaw, in Snapshot snapshotBefore, in Snapshot snapshotAfter)
         {
             snapshotInterpolationFactor = snapshotInterpolationFactorRaw;
-            var temp_0_0 = new global::Unity.Mathematics.float3(snapshotBefore.Position_x * 0.001f, snapshotBefore.Position_y * 0.001f, snapshotBefore.Position_z * 0.001f);
-            var temp_0_1 = new global::Unity.Mathematics.float3(snapshotAfter.Position_x * 0.001f, snapshotAfter.Position_y * 0.001f, snapshotAfter.Position_z * 0.001f);
-            component.Position = global::Unity.Mathematics.math.lerp(temp_0_0, temp_0_1, snapshotInterpolationFactor);
+            var positionBefore = new global::Unity.Mathematics.float3(snapshotBefore.Position_x * 0.001f, snapshotBefore.Position_y * 0.001f, snapshotBefore.Position_z * 0.001f);
+            var positionAfter = new global::Unity.Mathematics.float3(snapshotAfter.Position_x * 0.001f, snapshotAfter.Position_y * 0.001f, snapshotAfter.Position_z * 0.001f);
+            component.Position = global::Unity.Mathematics.math.lerp(positionBefore, positionAfter, snapshotInterpolationFactor);
 
 
             snapshotInterpolationFactor = snapshotInterpolationFactorRaw;
-            float temp_1_0 = (float)(snapshotBefore.Scale * 0.001f);
-            float temp_1_1 = (float)(snapshotAfter.Scale * 0.001f);
-            component.Scale = global::Unity.Mathematics.math.lerp(temp_1_0, temp_1_1, snapshotInterpolationFactor);
+            float scaleBefore = snapshotBefore.Scale * 0.001f;
+            float scaleAfter = snapshotAfter.Scale * 0.001f;
+            component.Scale = global::Unity.Mathematics.math.lerp(scaleBefore, scaleAfter, snapshotInterpolationFactor);
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
@@ -198,9 +198,9 @@ namespace Unity_NetCode_Generated_Unity_Transforms
         }
         private static bool SetupFunctionPointers(ref global::Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.State state, ref global::Unity.Entities.SystemState systemState)
         {
-            if ((((int)systemState.WorldUnmanaged.Flags) & 257) != 257)
-                if ((((int)systemState.WorldUnmanaged.Flags) & 513) != 513)
-                    if ((((int)systemState.WorldUnmanaged.Flags) & 1025) != 1025)
+            if ((systemState.WorldUnmanaged.Flags & global::Unity.Entities.WorldFlags.GameServer) != global::Unity.Entities.WorldFlags.GameServer)
+                if ((systemState.WorldUnmanaged.Flags & global::Unity.Entities.WorldFlags.GameClient) != global::Unity.Entities.WorldFlags.GameClient)
+                    if ((systemState.WorldUnmanaged.Flags & global::Unity.Entities.WorldFlags.GameThinClient) != global::Unity.Entities.WorldFlags.GameThinClient)
                         return false;
             state.PostSerialize = new global::Unity.NetCode.PortableFunctionPointer<global::Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.PostSerializeDelegate>(AOT_PostSerialize);
             state.Serialize = new global::Unity.NetCode.PortableFunctionPointer<global::Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.SerializeDelegate>(AOT_Serialize);

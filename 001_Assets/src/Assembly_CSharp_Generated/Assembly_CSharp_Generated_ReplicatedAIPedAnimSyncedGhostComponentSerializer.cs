@@ -59,12 +59,12 @@ namespace Assembly_CSharp_Generated
         {
             uint changeMask = (snapshot.isMove != baseline.isMove) ? 1u : 0;
             changeMask |= (snapshot.jumping != baseline.jumping) ? (1u<<1) : 0;
-            GhostComponentSerializer.CopyToChangeMask(changeMaskData, changeMask, startOffset + 0, 2);
+            GhostComponentSerializer.CopyToChangeMask(changeMaskData, changeMask, startOffset, ChangeMaskBits);
         }
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         static void SerializeGenerated(in Snapshot snapshot, in Snapshot baseline, [NoAlias]void* changeMaskData, int startOffset, ref DataStreamWriter writer, in StreamCompressionModel compressionModel)
         {
-            uint changeMask = GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, 2);
+            uint changeMask = GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, ChangeMaskBits);
             if ((changeMask & (1u << 0)) != 0)
                 writer.WritePackedUIntDelta(snapshot.isMove, baseline.isMove, compressionModel);
             if ((changeMask & (1u << 1)) != 0)
@@ -79,12 +79,12 @@ namespace Assembly_CSharp_Generated
             changeMask |= (snapshot.jumping != baseline.jumping) ? (1u<<1) : 0;
             if ((changeMask & (1u << 1)) != 0)
                 writer.WritePackedUIntDelta(snapshot.jumping, baseline.jumping, compressionModel);
-            GhostComponentSerializer.CopyToChangeMask(changeMaskData, changeMask, startOffset + 0, 2);
+            GhostComponentSerializer.CopyToChangeMask(changeMaskData, changeMask, startOffset, ChangeMaskBits);
         }
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         static void DeserializeGenerated(ref DataStreamReader reader, in StreamCompressionModel compressionModel, void* changeMaskData, int startOffset, ref Snapshot snapshot, in Snapshot baseline)
         {
-            uint changeMask = GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, 2);
+            uint changeMask = GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, ChangeMaskBits);
             if ((changeMask & (1u << 0)) != 0)
                 snapshot.isMove = reader.ReadPackedUIntDelta(baseline.isMove, compressionModel);
             else
@@ -106,7 +106,7 @@ namespace Assembly_CSharp_Generated
                     ComponentType = ComponentType.ReadWrite<ReplicatedAIPedAnimSynced>(),
                     ComponentSize = UnsafeUtility.SizeOf<ReplicatedAIPedAnimSynced>(),
                     SnapshotSize = UnsafeUtility.SizeOf<Snapshot>(),
-                    ChangeMaskBits = 2,
+                    ChangeMaskBits = ChangeMaskBits,
                     PrefabType = GhostPrefabType.All,
                     SendMask = GhostSendType.AllClients | GhostSendType.OnlyInterpolatedClients,
                     SendToOwner = SendToOwnerType.All,

@@ -1,6 +1,5 @@
 // DISABLE_SOURCEGEN_REQUIRED
 using System.Runtime.CompilerServices;
-using System.Runtime.InteropServices.ComTypes;
 using Unity.Entities;
 using Unity.NetCode;
 using Unity.Networking.Transport;
@@ -17,7 +16,7 @@ namespace Assembly_CSharp_Generated
     {
         public void Serialize(ref DataStreamWriter writer, in RpcSerializerState state, in global::FlagRPC data)
         {
-            writer.WriteUInt(data.isTaken == true ? 1u : 0);
+            writer.WriteUInt(data.isTaken ? 1u : 0);
         }
 
         public void Deserialize(ref DataStreamReader reader, in RpcDeserializerState state, ref global::FlagRPC data)

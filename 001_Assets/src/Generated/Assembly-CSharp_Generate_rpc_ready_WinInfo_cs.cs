@@ -1,6 +1,5 @@
 // DISABLE_SOURCEGEN_REQUIRED
 using System.Runtime.CompilerServices;
-using System.Runtime.InteropServices.ComTypes;
 using Unity.Entities;
 using Unity.NetCode;
 using Unity.Networking.Transport;

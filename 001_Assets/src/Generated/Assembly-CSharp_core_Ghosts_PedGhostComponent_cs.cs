@@ -64,13 +64,13 @@ namespace Assembly_CSharp_Generated
         private static void CalculateChangeMaskGenerated(in Snapshot snapshot, in Snapshot baseline, [NoAlias]IntPtr changeMaskData, int startOffset)
         {
             uint changeMask = (snapshot.type != baseline.type) ? 1u : 0;
-            GhostComponentSerializer.CopyToChangeMask(changeMaskData, changeMask, startOffset, 1);
+            GhostComponentSerializer.CopyToChangeMask(changeMaskData, changeMask, startOffset, ChangeMaskBits);
         }
         
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         private static void SerializeGenerated(in Snapshot snapshot, in Snapshot baseline, [NoAlias]IntPtr changeMaskData, int startOffset, ref DataStreamWriter writer, in StreamCompressionModel compressionModel)
         {
-            if ((GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, 1) & 1) != 0)
+            if ((GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, ChangeMaskBits) & 1) != 0)
             {
                 writer.WritePackedIntDelta(snapshot.type, baseline.type, compressionModel);
             }
@@ -84,13 +84,13 @@ namespace Assembly_CSharp_Generated
             {
                 writer.WritePackedIntDelta(snapshot.type, baseline.type, compressionModel);
             }
-            GhostComponentSerializer.CopyToChangeMask(changeMaskData, changeMask, startOffset, 1);
+            GhostComponentSerializer.CopyToChangeMask(changeMaskData, changeMask, startOffset, ChangeMaskBits);
         }
         
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         private static void DeserializeGenerated(ref DataStreamReader reader, in StreamCompressionModel compressionModel, IntPtr changeMaskData, int startOffset, ref Snapshot snapshot, in Snapshot baseline)
         {
-            if ((GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, 1) & 1) != 0)
+            if ((GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, ChangeMaskBits) & 1) != 0)
                 snapshot.type = reader.ReadPackedIntDelta(baseline.type, compressionModel);
             else
                 snapshot.type = baseline.type;

@@ -72,9 +72,9 @@ namespace Unity_NetCode_Generated_Unity_Transforms
         static void CopyFromSnapshotGenerated(in Unity.NetCode.GhostDeserializerState deserializerState, ref Unity.Transforms.LocalTransform component, float snapshotInterpolationFactor, float snapshotInterpolationFactorRaw, in Snapshot snapshotBefore, in Snapshot snapshotAfter)
         {
             snapshotInterpolationFactor = snapshotInterpolationFactorRaw;
-            var rot0 = Unity.Mathematics.math.normalize(new Unity.Mathematics.quaternion(snapshotBefore.RotationX * 0.001f, snapshotBefore.RotationY * 0.001f, snapshotBefore.RotationZ * 0.001f, snapshotBefore.RotationW * 0.001f));
-            var rot1 = Unity.Mathematics.math.normalize(new Unity.Mathematics.quaternion(snapshotAfter.RotationX * 0.001f, snapshotAfter.RotationY * 0.001f, snapshotAfter.RotationZ * 0.001f, snapshotAfter.RotationW * 0.001f));
-            component.Rotation = Unity.Mathematics.math.slerp(rot0, rot1, snapshotInterpolationFactor);
+            var rotationBefore = Unity.Mathematics.math.normalize(new Unity.Mathematics.quaternion(snapshotBefore.RotationX * 0.001f, snapshotBefore.RotationY * 0.001f, snapshotBefore.RotationZ * 0.001f, snapshotBefore.RotationW * 0.001f));
+            var rotationAfter = Unity.Mathematics.math.normalize(new Unity.Mathematics.quaternion(snapshotAfter.RotationX * 0.001f, snapshotAfter.RotationY * 0.001f, snapshotAfter.RotationZ * 0.001f, snapshotAfter.RotationW * 0.001f));
+            component.Rotation = Unity.Mathematics.math.slerp(rotationBefore, rotationAfter, snapshotInterpolationFactor);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
@@ -96,13 +96,13 @@ namespace Unity_NetCode_Generated_Unity_Transforms
         static void CalculateChangeMaskGenerated(in Snapshot snapshot, in Snapshot baseline, [Unity.Burst.NoAlias]nint changeMaskData, int startOffset)
         {
             uint changeMask = snapshot.RotationX != baseline.RotationX || snapshot.RotationY != baseline.RotationY || snapshot.RotationZ != baseline.RotationZ || snapshot.RotationW != baseline.RotationW ? 1u : 0;
-            Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.CopyToChangeMask(changeMaskData, changeMask, startOffset, 1);
+            Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.CopyToChangeMask(changeMaskData, changeMask, startOffset, ChangeMaskBits);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         static void SerializeGenerated(in Snapshot snapshot, in Snapshot baseline, [Unity.Burst.NoAlias]nint changeMaskData, int startOffset, ref Unity.Collections.DataStreamWriter writer, in Unity.Collections.StreamCompressionModel compressionModel)
         {
-            if ((Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, 1) & 1u) != 0)
+            if ((Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, ChangeMaskBits) & 1u) != 0)
             {
                 writer.WritePackedIntDelta(snapshot.RotationX, baseline.RotationX, compressionModel);
                 writer.WritePackedIntDelta(snapshot.RotationY, baseline.RotationY, compressionModel);
@@ -123,13 +123,13 @@ namespace Unity_NetCode_Generated_Unity_Transforms
                 writer.WritePackedIntDelta(snapshot.RotationW, baseline.RotationW, compressionModel);
             }
 
-            Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.CopyToChangeMask(changeMaskData, changeMask, startOffset, 1);
+            Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.CopyToChangeMask(changeMaskData, changeMask, startOffset, ChangeMaskBits);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         static void DeserializeGenerated(ref Unity.Collections.DataStreamReader reader, in Unity.Collections.StreamCompressionModel compressionModel, nint changeMaskData, int startOffset, ref Snapshot snapshot, in Snapshot baseline)
         {
-            if ((Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, 1) & 1u) != 0)
+            if ((Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, ChangeMaskBits) & 1u) != 0)
             {
                 snapshot.RotationX = reader.ReadPackedIntDelta(baseline.RotationX, compressionModel);
                 snapshot.RotationY = reader.ReadPackedIntDelta(baseline.RotationY, compressionModel);

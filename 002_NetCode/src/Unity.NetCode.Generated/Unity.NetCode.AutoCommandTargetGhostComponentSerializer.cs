@@ -7,7 +7,6 @@ using Unity.Mathematics;
 using Unity.NetCode;
 using Unity.NetCode.LowLevel.Unsafe;
 using Unity.Burst;
-using Unity_NetCode_Generated_Unity_NetCode;
 namespace Unity_NetCode_Generated_Unity_NetCode
 {
     [BurstCompile]
@@ -104,15 +103,14 @@ namespace Unity_NetCode_Generated_Unity_NetCode
         {
             uint changeMask = (snapshot.Enabled != baseline.Enabled ? 1u : 0);
 
-            GhostComponentSerializer.CopyToChangeMask(changeMaskData, changeMask, startOffset + 0, 1);
+            GhostComponentSerializer.CopyToChangeMask(changeMaskData, changeMask, startOffset, ChangeMaskBits);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         private static void SerializeGenerated(in Snapshot snapshot, in Snapshot baseline, [NoAlias]IntPtr changeMaskData, int startOffset, ref DataStreamWriter writer, in StreamCompressionModel compressionModel)
         {
-            const uint changeMask = 1;
-            uint residue = GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, 1);
-            if ((residue & changeMask) != 0)
+            uint changeMask = GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, ChangeMaskBits);
+            if ((changeMask & 1) != 0)
                 writer.WritePackedUIntDelta(snapshot.Enabled, baseline.Enabled, compressionModel);
         }
 
@@ -123,16 +121,15 @@ namespace Unity_NetCode_Generated_Unity_NetCode
             uint changeMask = (snapshot.Enabled != baseline.Enabled ? 1u : 0);
             if((changeMask & 1) != 0)
                 writer.WritePackedUIntDelta(snapshot.Enabled, baseline.Enabled, compressionModel);
-            GhostComponentSerializer.CopyToChangeMask(changeMaskData, changeMask, startOffset + 0, 1);
+            GhostComponentSerializer.CopyToChangeMask(changeMaskData, changeMask, startOffset, ChangeMaskBits);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         private static void DeserializeGenerated(ref DataStreamReader reader, in StreamCompressionModel compressionModel,
             [NoAlias]IntPtr changeMaskData, int startOffset, ref Snapshot snapshot, in Snapshot baseline)
         {
-            const uint changeMask = 1;
-            uint residue = GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, 1);
-            if((residue & changeMask) != 0)
+            uint changeMask = GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, ChangeMaskBits);
+            if((changeMask & 1) != 0)
                 snapshot.Enabled = reader.ReadPackedUIntDelta(baseline.Enabled, compressionModel);
             else
                 snapshot.Enabled = baseline.Enabled;
@@ -168,7 +165,7 @@ namespace Unity_NetCode_Generated_Unity_NetCode
                     GhostFieldsHash = 16573961985553786854,
                     ComponentType = ComponentType.ReadWrite<AutoCommandTarget>(),
                     ComponentSize = UnsafeUtility.SizeOf<AutoCommandTarget>(),
-                    SnapshotSize = UnsafeUtility.SizeOf<Unity_NetCode_Generated_Unity_NetCode_AutoCommandTargetGhostComponentSerializer.Snapshot>(),
+                    SnapshotSize = UnsafeUtility.SizeOf<Snapshot>(),
                     ChangeMaskBits = ChangeMaskBits,
                     PrefabType = GhostPrefabType.All,
                     SendMask = GhostSendType.AllClients,

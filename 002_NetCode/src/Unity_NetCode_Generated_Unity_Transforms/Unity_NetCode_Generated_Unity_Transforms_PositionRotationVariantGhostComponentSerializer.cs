@@ -52,13 +52,13 @@ namespace Unity_NetCode_Generated_Unity_Transforms
         void CopyToSnapshotGenerated(in GhostSerializerState serializerState, ref Snapshot snapshot,
             in global::Unity.Transforms.LocalTransform component)
         {
-            snapshot.Position_x = ((int)(math.round((float) (component.Position.x * 1000f))));
-            snapshot.Position_y = ((int)(math.round((float) (component.Position.y * 1000f))));
-            snapshot.Position_z = ((int)(math.round((float) (component.Position.z * 1000f))));
-            snapshot.RotationX = ((int)(math.round((float) (component.Rotation.value.x * 1000f))));
-            snapshot.RotationY = ((int)(math.round((float) (component.Rotation.value.y * 1000f))));
-            snapshot.RotationZ = ((int)(math.round((float) (component.Rotation.value.z * 1000f))));
-            snapshot.RotationW = ((int)(math.round((float) (component.Rotation.value.w * 1000f))));
+            snapshot.Position_x = (int)math.round(component.Position.x * 1000f);
+            snapshot.Position_y = (int)math.round(component.Position.y * 1000f);
+            snapshot.Position_z = (int)math.round(component.Position.z * 1000f);
+            snapshot.RotationX = (int)math.round(component.Rotation.value.x * 1000f);
+            snapshot.RotationY = (int)math.round(component.Rotation.value.y * 1000f);
+            snapshot.RotationZ = (int)math.round(component.Rotation.value.z * 1000f);
+            snapshot.RotationW = (int)math.round(component.Rotation.value.w * 1000f);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -66,15 +66,15 @@ namespace Unity_NetCode_Generated_Unity_Transforms
             in Snapshot snapshotAfter)
         {
             snapshotInterpolationFactor = snapshotInterpolationFactorRaw;
-            var valueBefore = new float3(snapshotBefore.Position_x * 0.001f, snapshotBefore.Position_y * 0.001f, snapshotBefore.Position_z * 0.001f);
-            var valueAfter = new float3(snapshotAfter.Position_x * 0.001f, snapshotAfter.Position_y * 0.001f, snapshotAfter.Position_z * 0.001f);
-            component.Position = math.lerp(valueBefore, valueAfter, snapshotInterpolationFactor);
+            var positionBefore = new float3(snapshotBefore.Position_x * 0.001f, snapshotBefore.Position_y * 0.001f, snapshotBefore.Position_z * 0.001f);
+            var positionAfter = new float3(snapshotAfter.Position_x * 0.001f, snapshotAfter.Position_y * 0.001f, snapshotAfter.Position_z * 0.001f);
+            component.Position = math.lerp(positionBefore, positionAfter, snapshotInterpolationFactor);
             snapshotInterpolationFactor = snapshotInterpolationFactorRaw;
-            var valueBefore0 = new quaternion(snapshotBefore.RotationX * 0.001f, snapshotBefore.RotationY * 0.001f, snapshotBefore.RotationZ * 0.001f, snapshotBefore.RotationW * 0.001f);
-            var valueAfter0 = new quaternion(snapshotAfter.RotationX * 0.001f, snapshotAfter.RotationY * 0.001f, snapshotAfter.RotationZ * 0.001f, snapshotAfter.RotationW * 0.001f);
-            valueBefore0 = math.normalize(valueBefore0);
-            valueAfter0 = math.normalize(valueAfter0);
-            component.Rotation = math.slerp(valueBefore0, valueAfter0, snapshotInterpolationFactor);
+            var rotationBefore = new quaternion(snapshotBefore.RotationX * 0.001f, snapshotBefore.RotationY * 0.001f, snapshotBefore.RotationZ * 0.001f, snapshotBefore.RotationW * 0.001f);
+            var rotationAfter = new quaternion(snapshotAfter.RotationX * 0.001f, snapshotAfter.RotationY * 0.001f, snapshotAfter.RotationZ * 0.001f, snapshotAfter.RotationW * 0.001f);
+            rotationBefore = math.normalize(rotationBefore);
+            rotationAfter = math.normalize(rotationAfter);
+            component.Rotation = math.slerp(rotationBefore, rotationAfter, snapshotInterpolationFactor);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]

@@ -79,9 +79,9 @@ namespace Assembly_CSharp_Generated
             writer.WriteFloat(data.InternalInput.targetRotation.z);
             writer.WriteInt(data.InternalInput.stepSoundState);
             writer.WriteInt(data.InternalInput.hp);
-            writer.WriteInt((int)data.InternalInput.playerSpectateNetworkId);
+            writer.WriteInt(data.InternalInput.playerSpectateNetworkId);
             writer.WriteUInt(((data.InternalInput.isMoving) ? 1u : 0u));
-            writer.WriteInt((int)data.InternalInput.teamId);
+            writer.WriteInt(data.InternalInput.teamId);
             writer.WriteUInt(((data.InternalInput.isRunning) ? 1u : 0u));
             writer.WriteFloat(data.InternalInput.blend);
             writer.WriteFloat(data.InternalInput.vertical);
@@ -121,9 +121,9 @@ namespace Assembly_CSharp_Generated
             writer.WritePackedFloatDelta(data.InternalInput.targetRotation.z, baseline.InternalInput.targetRotation.z, compressionModel);
             writer.WritePackedIntDelta(data.InternalInput.stepSoundState, baseline.InternalInput.stepSoundState, compressionModel);
             writer.WritePackedIntDelta(data.InternalInput.hp, baseline.InternalInput.hp, compressionModel);
-            writer.WritePackedIntDelta((int)data.InternalInput.playerSpectateNetworkId, (int)baseline.InternalInput.playerSpectateNetworkId, compressionModel);
+            writer.WritePackedIntDelta(data.InternalInput.playerSpectateNetworkId, baseline.InternalInput.playerSpectateNetworkId, compressionModel);
             writer.WritePackedUInt(((data.InternalInput.isMoving) ? 1u : 0u), compressionModel);
-            writer.WritePackedIntDelta((int)data.InternalInput.teamId, (int)baseline.InternalInput.teamId, compressionModel);
+            writer.WritePackedIntDelta(data.InternalInput.teamId, baseline.InternalInput.teamId, compressionModel);
             writer.WritePackedUInt(((data.InternalInput.isRunning) ? 1u : 0u), compressionModel);
             writer.WritePackedFloatDelta(data.InternalInput.blend, baseline.InternalInput.blend, compressionModel);
             writer.WritePackedFloatDelta(data.InternalInput.vertical, baseline.InternalInput.vertical, compressionModel);
@@ -142,9 +142,9 @@ namespace Assembly_CSharp_Generated
             data.InternalInput.targetRotation.z = reader.ReadPackedFloatDelta(baseline.InternalInput.targetRotation.z, compressionModel);
             data.InternalInput.stepSoundState = reader.ReadPackedIntDelta(baseline.InternalInput.stepSoundState, compressionModel);
             data.InternalInput.hp = reader.ReadPackedIntDelta(baseline.InternalInput.hp, compressionModel);
-            data.InternalInput.playerSpectateNetworkId = reader.ReadPackedIntDelta((int)baseline.InternalInput.playerSpectateNetworkId, compressionModel);
+            data.InternalInput.playerSpectateNetworkId = reader.ReadPackedIntDelta(baseline.InternalInput.playerSpectateNetworkId, compressionModel);
             data.InternalInput.isMoving = (reader.ReadPackedUInt(compressionModel) != 0);
-            data.InternalInput.teamId = reader.ReadPackedIntDelta((int)baseline.InternalInput.teamId, compressionModel);
+            data.InternalInput.teamId = reader.ReadPackedIntDelta(baseline.InternalInput.teamId, compressionModel);
             data.InternalInput.isRunning = (reader.ReadPackedUInt(compressionModel) != 0);
             data.InternalInput.blend = reader.ReadPackedFloatDelta(baseline.InternalInput.blend, compressionModel);
             data.InternalInput.vertical = reader.ReadPackedFloatDelta(baseline.InternalInput.vertical, compressionModel);

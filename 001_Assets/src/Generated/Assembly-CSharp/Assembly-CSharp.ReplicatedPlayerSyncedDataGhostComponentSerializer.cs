@@ -53,20 +53,20 @@ namespace Assembly_CSharp_Generated
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         private void CopyToSnapshotGenerated(in GhostSerializerState serializerState, ref Snapshot snapshot, in ReplicatedPlayerSyncedData component)
         {
-            snapshot.targetPos_x = (float)(component.targetPos.x);
-            snapshot.targetPos_y = (float)(component.targetPos.y);
-            snapshot.targetPos_z = (float)(component.targetPos.z);
-            snapshot.targetRotation_x = (float)(component.targetRotation.x);
-            snapshot.targetRotation_y = (float)(component.targetRotation.y);
-            snapshot.targetRotation_z = (float)(component.targetRotation.z);
-            snapshot.stepSoundState = (int)(component.stepSoundState);
-            snapshot.hp = (int)(component.hp);
-            snapshot.teamId = (int)(component.teamId);
+            snapshot.targetPos_x = component.targetPos.x;
+            snapshot.targetPos_y = component.targetPos.y;
+            snapshot.targetPos_z = component.targetPos.z;
+            snapshot.targetRotation_x = component.targetRotation.x;
+            snapshot.targetRotation_y = component.targetRotation.y;
+            snapshot.targetRotation_z = component.targetRotation.z;
+            snapshot.stepSoundState = component.stepSoundState;
+            snapshot.hp = component.hp;
+            snapshot.teamId = component.teamId;
             snapshot.isMoving = (uint)(component.isMoving? 1 : 0);
             snapshot.isRunning = (uint)(component.isRunning? 1 : 0);
-            snapshot.blend = (float)(component.blend);
-            snapshot.vertical = (float)(component.vertical);
-            snapshot.horizontal = (float)(component.horizontal);
+            snapshot.blend = component.blend;
+            snapshot.vertical = component.vertical;
+            snapshot.horizontal = component.horizontal;
             snapshot.isCrouched = (uint)(component.isCrouched? 1 : 0);
             snapshot.Jump = (uint)(component.Jump? 1 : 0);
             snapshot.isSliding = (uint)(component.isSliding? 1 : 0);
@@ -77,17 +77,17 @@ namespace Assembly_CSharp_Generated
         {
             component.targetPos = new float3(snapshotBefore.targetPos_x, snapshotBefore.targetPos_y, snapshotBefore.targetPos_z);
             component.targetRotation = new float3(snapshotBefore.targetRotation_x, snapshotBefore.targetRotation_y, snapshotBefore.targetRotation_z);
-            component.stepSoundState = (int) snapshotBefore.stepSoundState;
-            component.hp = (int) snapshotBefore.hp;
-            component.teamId = (int) snapshotBefore.teamId;
-            component.isMoving = (bool) (snapshotBefore.isMoving!= 0);
-            component.isRunning = (bool) (snapshotBefore.isRunning!= 0);
-            component.blend = (float) snapshotBefore.blend;
-            component.vertical = (float) snapshotBefore.vertical;
-            component.horizontal = (float) snapshotBefore.horizontal;
-            component.isCrouched = (bool) (snapshotBefore.isCrouched!= 0);
-            component.Jump = (bool) (snapshotBefore.Jump!= 0);
-            component.isSliding = (bool) (snapshotBefore.isSliding!= 0);
+            component.stepSoundState = snapshotBefore.stepSoundState;
+            component.hp = snapshotBefore.hp;
+            component.teamId = snapshotBefore.teamId;
+            component.isMoving = snapshotBefore.isMoving != 0;
+            component.isRunning = snapshotBefore.isRunning != 0;
+            component.blend = snapshotBefore.blend;
+            component.vertical = snapshotBefore.vertical;
+            component.horizontal = snapshotBefore.horizontal;
+            component.isCrouched = snapshotBefore.isCrouched != 0;
+            component.Jump = snapshotBefore.Jump != 0;
+            component.isSliding = snapshotBefore.isSliding != 0;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
@@ -425,24 +425,24 @@ namespace Assembly_CSharp_Generated
         [AOT.MonoPInvokeCallback(typeof(GhostComponentSerializer.RestoreFromBackupDelegate))]
         private static void AOT_RestoreFromBackup(IntPtr componentData, IntPtr backupData)
         {
-            var instance = default(Assembly_CSharp_Generated_ReplicatedPlayerSyncedDataGhostComponentSerializer);
-            instance.RestoreFromBackup(componentData, backupData);
+            var serializer = default(Assembly_CSharp_Generated_ReplicatedPlayerSyncedDataGhostComponentSerializer);
+            serializer.RestoreFromBackup(componentData, backupData);
         }
 
         [BurstCompile(DisableDirectCall = true)]
         [AOT.MonoPInvokeCallback(typeof(GhostComponentSerializer.PredictDeltaDelegate))]
         private static void AOT_PredictDelta(IntPtr snapshotData, IntPtr baseline1Data, IntPtr baseline2Data, ref GhostDeltaPredictor predictor)
         {
-            var instance = default(Assembly_CSharp_Generated_ReplicatedPlayerSyncedDataGhostComponentSerializer);
-            instance.PredictDelta(snapshotData, baseline1Data, baseline2Data, ref predictor);
+            var serializer = default(Assembly_CSharp_Generated_ReplicatedPlayerSyncedDataGhostComponentSerializer);
+            serializer.PredictDelta(snapshotData, baseline1Data, baseline2Data, ref predictor);
         }
 
         [BurstCompile(DisableDirectCall = true)]
         [AOT.MonoPInvokeCallback(typeof(GhostComponentSerializer.DeserializeDelegate))]
         private static void AOT_Deserialize(IntPtr snapshotData, IntPtr baselineData, ref DataStreamReader reader, ref StreamCompressionModel compressionModel, IntPtr changeMaskData, int startOffset)
         {
-            var instance = default(Assembly_CSharp_Generated_ReplicatedPlayerSyncedDataGhostComponentSerializer);
-            instance.Deserialize(ref reader, compressionModel, changeMaskData, startOffset, snapshotData, baselineData);
+            var serializer = default(Assembly_CSharp_Generated_ReplicatedPlayerSyncedDataGhostComponentSerializer);
+            serializer.Deserialize(ref reader, compressionModel, changeMaskData, startOffset, snapshotData, baselineData);
         }
         #endregion
         /// <summary>

@@ -14,7 +14,7 @@ namespace Unity_NetCode_Generated_Unity_NetCode
     public partial struct Unity_NetCode_Generated_Unity_NetCode_PrespawnSceneLoadedGhostComponentSerializer : IGhostSerializer
     {
         private const int ChangeMaskBits = 4;
-        public int ChangeMaskSizeInBits => 4;
+        public int ChangeMaskSizeInBits => ChangeMaskBits;
         public bool HasGhostFields => true;
         public int SizeInSnapshot => UnsafeUtility.SizeOf<Snapshot>();
         public struct Snapshot
@@ -171,7 +171,7 @@ namespace Unity_NetCode_Generated_Unity_NetCode
         }
 
         [BurstCompile(DisableDirectCall = true)]
-        [AOT.MonoPInvokeCallback(typeof(GhostComponentSerializer.PostSerializeDelegate))]
+        [AOT.MonoPInvokeCallback(typeof(GhostComponentSerializer.PostSerializeBufferDelegate))]
         static void AOT_PostSerializeBuffer(
             IntPtr snapshotData,
             int snapshotOffset,
@@ -191,7 +191,7 @@ namespace Unity_NetCode_Generated_Unity_NetCode
         }
 
         [BurstCompile(DisableDirectCall = true)]
-        [AOT.MonoPInvokeCallback(typeof(GhostComponentSerializer.SerializeDelegate))]
+        [AOT.MonoPInvokeCallback(typeof(GhostComponentSerializer.SerializeBufferDelegate))]
         static void AOT_SerializeBuffer(
             IntPtr stateData,
             IntPtr snapshotData,

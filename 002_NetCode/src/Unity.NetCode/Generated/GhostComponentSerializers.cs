@@ -1,5 +1,5 @@
-[System.ComponentModel.EditorBrowsableAttribute((System.ComponentModel.EditorBrowsableState)1)]
-[System.CodeDom.Compiler.GeneratedCodeAttribute("Unity.MonoScriptGenerator.MonoScriptInfoGenerator", (string)null)]
+[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
+[System.CodeDom.Compiler.GeneratedCodeAttribute("Unity.MonoScriptGenerator.MonoScriptInfoGenerator", null)]
 internal partial class UnitySourceGeneratedAssemblyMonoScriptTypes_v1
 {
     private struct MonoScriptData
@@ -45,20 +45,20 @@ namespace Unity_NetCode_Generated_Unity_Transforms
 
         private static Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.State s_State;
 
-        public int ChangeMaskSizeInBits => 3;
+        public int ChangeMaskSizeInBits => ChangeMaskBits;
 
         public bool HasGhostFields => true;
 
-        public int SizeInSnapshot => Unity.Collections.LowLevel.Unsafe.UnsafeUtility.SizeOf<Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer.Snapshot>();
+        public int SizeInSnapshot => Unity.Collections.LowLevel.Unsafe.UnsafeUtility.SizeOf<Snapshot>();
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void CopyToSnapshot(in Unity.NetCode.GhostSerializerState serializerState, [Unity.Burst.NoAliasAttribute] nint snapshot, [Unity.Burst.NoAliasAttribute] [Unity.Collections.ReadOnlyAttribute] nint component)
         {
-            CopyToSnapshotGenerated(in serializerState, ref Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer.Snapshot>(snapshot, 0), Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<Unity.Transforms.LocalTransform>(component, 0));
+            CopyToSnapshotGenerated(in serializerState, ref Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<Snapshot>(snapshot, 0), Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<Unity.Transforms.LocalTransform>(component, 0));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
-        private void CopyToSnapshotGenerated(in Unity.NetCode.GhostSerializerState serializerState, ref Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer.Snapshot snapshot, in Unity.Transforms.LocalTransform component)
+        private void CopyToSnapshotGenerated(in Unity.NetCode.GhostSerializerState serializerState, ref Snapshot snapshot, in Unity.Transforms.LocalTransform component)
         {
             snapshot.Position_x = (int)Unity.Mathematics.math.round(component.Position.x * 1000f);
             snapshot.Position_y = (int)Unity.Mathematics.math.round(component.Position.y * 1000f);
@@ -71,7 +71,7 @@ namespace Unity_NetCode_Generated_Unity_Transforms
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
-        private static void CopyFromSnapshotGenerated(in Unity.NetCode.GhostDeserializerState deserializerState, ref Unity.Transforms.LocalTransform component, float snapshotInterpolationFactor, float snapshotInterpolationFactorRaw, in Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer.Snapshot snapshotBefore, in Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer.Snapshot snapshotAfter)
+        private static void CopyFromSnapshotGenerated(in Unity.NetCode.GhostDeserializerState deserializerState, ref Unity.Transforms.LocalTransform component, float snapshotInterpolationFactor, float snapshotInterpolationFactorRaw, in Snapshot snapshotBefore, in Snapshot snapshotAfter)
         {
             snapshotInterpolationFactor = snapshotInterpolationFactorRaw;
             Unity.Mathematics.float3 positionBefore = new Unity.Mathematics.float3(snapshotBefore.Position_x * 0.001f, snapshotBefore.Position_y * 0.001f, snapshotBefore.Position_z * 0.001f);
@@ -98,7 +98,7 @@ namespace Unity_NetCode_Generated_Unity_Transforms
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
-        private static void PredictDeltaGenerated(ref Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer.Snapshot snapshot, in Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer.Snapshot baseline1, in Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer.Snapshot baseline2, ref Unity.NetCode.GhostDeltaPredictor predictor)
+        private static void PredictDeltaGenerated(ref Snapshot snapshot, in Snapshot baseline1, in Snapshot baseline2, ref Unity.NetCode.GhostDeltaPredictor predictor)
         {
             snapshot.Position_x = predictor.PredictInt(snapshot.Position_x, baseline1.Position_x, baseline2.Position_x);
             snapshot.Position_y = predictor.PredictInt(snapshot.Position_y, baseline1.Position_y, baseline2.Position_y);
@@ -111,20 +111,20 @@ namespace Unity_NetCode_Generated_Unity_Transforms
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
-        private static void CalculateChangeMaskGenerated(in Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer.Snapshot snapshot, in Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer.Snapshot baseline, [Unity.Burst.NoAliasAttribute] nint changeMaskData, int startOffset)
+        private static void CalculateChangeMaskGenerated(in Snapshot snapshot, in Snapshot baseline, [Unity.Burst.NoAliasAttribute] nint changeMaskData, int startOffset)
         {
             uint changeMask = ((snapshot.Position_x != baseline.Position_x) ? 1u : 0u);
             changeMask |= ((snapshot.Position_y != baseline.Position_y) ? 1u : 0u);
             changeMask |= ((snapshot.Position_z != baseline.Position_z) ? 1u : 0u);
             changeMask |= ((snapshot.Scale != baseline.Scale) ? 2u : 0u);
             changeMask |= ((snapshot.RotationX != baseline.RotationX || snapshot.RotationY != baseline.RotationY || snapshot.RotationZ != baseline.RotationZ || snapshot.RotationW != baseline.RotationW) ? 4u : 0u);
-            Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.CopyToChangeMask(changeMaskData, changeMask, startOffset, 3);
+            Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.CopyToChangeMask(changeMaskData, changeMask, startOffset, ChangeMaskBits);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
-        private static void SerializeGenerated(in Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer.Snapshot snapshot, in Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer.Snapshot baseline, [Unity.Burst.NoAliasAttribute] nint changeMaskData, int startOffset, ref Unity.Collections.DataStreamWriter writer, in Unity.Collections.StreamCompressionModel compressionModel)
+        private static void SerializeGenerated(in Snapshot snapshot, in Snapshot baseline, [Unity.Burst.NoAliasAttribute] nint changeMaskData, int startOffset, ref Unity.Collections.DataStreamWriter writer, in Unity.Collections.StreamCompressionModel compressionModel)
         {
-            uint changeMask = Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, 3);
+            uint changeMask = Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, ChangeMaskBits);
             if ((changeMask & 1u) != 0)
             {
                 writer.WritePackedIntDelta(snapshot.Position_x, baseline.Position_x, compressionModel);
@@ -151,7 +151,7 @@ namespace Unity_NetCode_Generated_Unity_Transforms
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
-        private static void SerializeCombinedGenerated(in Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer.Snapshot snapshot, in Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer.Snapshot baseline, [Unity.Burst.NoAliasAttribute] nint changeMaskData, int startOffset, ref Unity.Collections.DataStreamWriter writer, in Unity.Collections.StreamCompressionModel compressionModel)
+        private static void SerializeCombinedGenerated(in Snapshot snapshot, in Snapshot baseline, [Unity.Burst.NoAliasAttribute] nint changeMaskData, int startOffset, ref Unity.Collections.DataStreamWriter writer, in Unity.Collections.StreamCompressionModel compressionModel)
         {
             uint changeMask = ((snapshot.Position_x != baseline.Position_x) ? 1u : 0u);
             changeMask |= ((snapshot.Position_y != baseline.Position_y) ? 1u : 0u);
@@ -181,13 +181,13 @@ namespace Unity_NetCode_Generated_Unity_Transforms
                 writer.WritePackedIntDelta(snapshot.RotationZ, baseline.RotationZ, compressionModel);
                 writer.WritePackedIntDelta(snapshot.RotationW, baseline.RotationW, compressionModel);
             }
-            Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.CopyToChangeMask(changeMaskData, changeMask, startOffset, 3);
+            Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.CopyToChangeMask(changeMaskData, changeMask, startOffset, ChangeMaskBits);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
-        private static void DeserializeGenerated(ref Unity.Collections.DataStreamReader reader, in Unity.Collections.StreamCompressionModel compressionModel, nint changeMaskData, int startOffset, ref Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer.Snapshot snapshot, in Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer.Snapshot baseline)
+        private static void DeserializeGenerated(ref Unity.Collections.DataStreamReader reader, in Unity.Collections.StreamCompressionModel compressionModel, nint changeMaskData, int startOffset, ref Snapshot snapshot, in Snapshot baseline)
         {
-            uint changeMask = Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, 3);
+            uint changeMask = Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, ChangeMaskBits);
             if ((changeMask & 1u) != 0)
             {
                 snapshot.Position_x = reader.ReadPackedIntDelta(baseline.Position_x, compressionModel);
@@ -245,8 +245,8 @@ namespace Unity_NetCode_Generated_Unity_Transforms
                     GhostFieldsHash = 9126458347679928868uL,
                     ComponentType = Unity.Entities.ComponentType.ReadWrite<Unity.Transforms.LocalTransform>(),
                     ComponentSize = Unity.Collections.LowLevel.Unsafe.UnsafeUtility.SizeOf<Unity.Transforms.LocalTransform>(),
-                    SnapshotSize = Unity.Collections.LowLevel.Unsafe.UnsafeUtility.SizeOf<Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer.Snapshot>(),
-                    ChangeMaskBits = 3,
+                    SnapshotSize = Unity.Collections.LowLevel.Unsafe.UnsafeUtility.SizeOf<Snapshot>(),
+                    ChangeMaskBits = ChangeMaskBits,
                     PrefabType = Unity.NetCode.GhostPrefabType.All,
                     SendMask = Unity.NetCode.GhostSendType.AllClients,
                     SendToOwner = Unity.NetCode.SendToOwnerType.All,
@@ -265,7 +265,7 @@ namespace Unity_NetCode_Generated_Unity_Transforms
 
         private static bool SetupFunctionPointers(ref Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.State state, ref Unity.Entities.SystemState systemState)
         {
-            if (((int)systemState.WorldUnmanaged.Flags & 257) != 257 && ((int)systemState.WorldUnmanaged.Flags & 513) != 513 && ((int)systemState.WorldUnmanaged.Flags & 1025) != 1025)
+            if ((systemState.WorldUnmanaged.Flags & Unity.Entities.WorldFlags.GameServer) != Unity.Entities.WorldFlags.GameServer && (systemState.WorldUnmanaged.Flags & Unity.Entities.WorldFlags.GameClient) != Unity.Entities.WorldFlags.GameClient && (systemState.WorldUnmanaged.Flags & Unity.Entities.WorldFlags.GameThinClient) != Unity.Entities.WorldFlags.GameThinClient)
             {
                 return false;
             }
@@ -283,28 +283,28 @@ namespace Unity_NetCode_Generated_Unity_Transforms
         [AOT.MonoPInvokeCallbackAttribute(typeof(Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.PostSerializeDelegate))]
         private static void AOT_PostSerialize(nint snapshotData, int snapshotOffset, int snapshotStride, int maskOffsetInBits, int count, nint baselines, ref Unity.Collections.DataStreamWriter writer, ref Unity.Collections.StreamCompressionModel compressionModel, nint entityStartBit)
         {
-            Unity.NetCode.ComponentSerializationHelper<Unity.Transforms.LocalTransform, Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer.Snapshot, Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer>.PostSerializeComponents(default(Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer), snapshotData, snapshotOffset, snapshotStride, maskOffsetInBits, count, baselines, ref writer, ref compressionModel, entityStartBit);
+            Unity.NetCode.ComponentSerializationHelper<Unity.Transforms.LocalTransform, Snapshot, Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer>.PostSerializeComponents(default(Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer), snapshotData, snapshotOffset, snapshotStride, maskOffsetInBits, count, baselines, ref writer, ref compressionModel, entityStartBit);
         }
 
         [Unity.Burst.BurstCompileAttribute(DisableDirectCall = true)]
         [AOT.MonoPInvokeCallbackAttribute(typeof(Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.SerializeDelegate))]
         private static void AOT_Serialize([Unity.Burst.NoAliasAttribute] nint stateData, nint snapshotData, int snapshotOffset, int snapshotStride, int maskOffsetInBits, nint componentData, int count, nint baselines, ref Unity.Collections.DataStreamWriter writer, ref Unity.Collections.StreamCompressionModel compressionModel, nint entityStartBit)
         {
-            Unity.NetCode.ComponentSerializationHelper<Unity.Transforms.LocalTransform, Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer.Snapshot, Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer>.SerializeComponents(default(Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer), stateData, snapshotData, snapshotOffset, snapshotStride, maskOffsetInBits, componentData, count, baselines, ref writer, compressionModel, entityStartBit);
+            Unity.NetCode.ComponentSerializationHelper<Unity.Transforms.LocalTransform, Snapshot, Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer>.SerializeComponents(default(Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer), stateData, snapshotData, snapshotOffset, snapshotStride, maskOffsetInBits, componentData, count, baselines, ref writer, compressionModel, entityStartBit);
         }
 
         [Unity.Burst.BurstCompileAttribute(DisableDirectCall = true)]
         [AOT.MonoPInvokeCallbackAttribute(typeof(Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.CopyToFromSnapshotDelegate))]
         private static void AOT_CopyToSnapshot(nint stateData, nint snapshotData, int snapshotOffset, int snapshotStride, nint componentData, int componentStride, int count)
         {
-            Unity.NetCode.ComponentSerializationHelper<Unity.Transforms.LocalTransform, Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer.Snapshot, Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer>.CopyComponentsToSnapshot(stateData, snapshotData, snapshotOffset, snapshotStride, componentData, componentStride, count, default(Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer));
+            Unity.NetCode.ComponentSerializationHelper<Unity.Transforms.LocalTransform, Snapshot, Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer>.CopyComponentsToSnapshot(stateData, snapshotData, snapshotOffset, snapshotStride, componentData, componentStride, count, default(Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer));
         }
 
         [Unity.Burst.BurstCompileAttribute(DisableDirectCall = true)]
         [AOT.MonoPInvokeCallbackAttribute(typeof(Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.CopyToFromSnapshotDelegate))]
         private static void AOT_CopyFromSnapshot(nint stateData, nint snapshotData, int snapshotOffset, int snapshotStride, nint componentData, int componentStride, int count)
         {
-            Unity.NetCode.ComponentSerializationHelper<Unity.Transforms.LocalTransform, Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer.Snapshot, Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer>.CopyComponentsFromSnapshot(stateData, snapshotData, snapshotOffset, snapshotStride, componentData, componentStride, count, default(Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer));
+            Unity.NetCode.ComponentSerializationHelper<Unity.Transforms.LocalTransform, Snapshot, Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer>.CopyComponentsFromSnapshot(stateData, snapshotData, snapshotOffset, snapshotStride, componentData, componentStride, count, default(Unity_NetCode_Generated_Unity_Transforms_TransformDefaultVariantGhostComponentSerializer));
         }
 
         [Unity.Burst.BurstCompileAttribute(DisableDirectCall = true)]

@@ -25,8 +25,8 @@ namespace Assembly_CSharp_Generated
         [BurstCompile]
         public void OnUpdate(ref SystemState state)
         {
-            var jobData = new ReceiveJob { data = m_CommandRecv.InitJobData(ref state) };
-            state.Dependency = jobData.Schedule(m_CommandRecv.Query, state.Dependency);
+            var recvJob = new ReceiveJob { data = m_CommandRecv.InitJobData(ref state) };
+            state.Dependency = recvJob.Schedule(m_CommandRecv.Query, state.Dependency);
         }
         
         [BurstCompile]

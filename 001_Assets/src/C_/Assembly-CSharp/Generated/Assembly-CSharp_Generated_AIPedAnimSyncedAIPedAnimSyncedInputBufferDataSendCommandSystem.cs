@@ -27,8 +27,8 @@ namespace Assembly_CSharp_Generated
         {
             if (!m_CommandSend.ShouldRunCommandJob(ref state))
                 return;
-            var jobData = new SendJob { data = m_CommandSend.InitJobData(ref state) };
-            state.Dependency = jobData.Schedule(m_CommandSend.Query, state.Dependency);
+            var sendJob = new SendJob { data = m_CommandSend.InitJobData(ref state) };
+            state.Dependency = sendJob.Schedule(m_CommandSend.Query, state.Dependency);
         }
         
         [BurstCompile]

@@ -88,7 +88,7 @@ namespace Assembly_CSharp_Generated
 
         public FixedString64Bytes ToFixedString()
         {
-            return (FixedString64Bytes)"ClientAuthTransform";
+            return "ClientAuthTransform";
         }
 
         void ICommandDataSerializer<global::Unity.NetCode.InputBufferData<global::ClientAuthTransform>>.Serialize(ref DataStreamWriter writer, in RpcSerializerState state, in global::Unity.NetCode.InputBufferData<global::ClientAuthTransform> data)

@@ -10,7 +10,7 @@ namespace Unity_NetCode_Generated_Unity_Transforms
             public int Position_z;
         }
         private const int ChangeMaskBits = 1;
-        public int ChangeMaskSizeInBits => 1;
+        public int ChangeMaskSizeInBits => ChangeMaskBits;
         public int SizeInSnapshot => global::Unity.Collections.LowLevel.Unsafe.UnsafeUtility.SizeOf<Snapshot>();
         public bool HasGhostFields => true;
 
@@ -53,13 +53,13 @@ namespace Unity_NetCode_Generated_Unity_Transforms
         private static void CalculateChangeMaskGenerated(in Snapshot snapshot, in Snapshot baseline, [global::Unity.Burst.NoAlias] nint changeMaskData, int startOffset)
         {
             var changeMask = (uint)((snapshot.Position_x != baseline.Position_x) ? 1 : 0) | (uint)((snapshot.Position_y != baseline.Position_y) ? 1 : 0) | (uint)((snapshot.Position_z != baseline.Position_z) ? 1 : 0);
-            global::Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.CopyToChangeMask(changeMaskData, changeMask, startOffset, 1);
+            global::Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.CopyToChangeMask(changeMaskData, changeMask, startOffset, ChangeMaskBits);
         }
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         private static void SerializeGenerated(in Snapshot snapshot, in Snapshot baseline, [global::Unity.Burst.NoAlias] nint changeMaskData, int startOffset,
             ref global::Unity.Collections.DataStreamWriter writer, in global::Unity.Collections.StreamCompressionModel compressionModel)
         {
-            var changeMask = global::Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, 1);
+            var changeMask = global::Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, ChangeMaskBits);
             if(((changeMask & (1 << 0)) != 0))
                 writer.WritePackedIntDelta(snapshot.Position_x, baseline.Position_x, compressionModel);
             if(((changeMask & (1 << 0)) != 0))
@@ -78,12 +78,12 @@ namespace Unity_NetCode_Generated_Unity_Transforms
                 writer.WritePackedIntDelta(snapshot.Position_y, baseline.Position_y, compressionModel);
             if(((changeMask & (1 << 0)) != 0))
                 writer.WritePackedIntDelta(snapshot.Position_z, baseline.Position_z, compressionModel);
-            global::Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.CopyToChangeMask(changeMaskData, changeMask, startOffset, 1);
+            global::Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.CopyToChangeMask(changeMaskData, changeMask, startOffset, ChangeMaskBits);
         }
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         private static void DeserializeGenerated(ref global::Unity.Collections.DataStreamReader reader, in global::Unity.Collections.StreamCompressionModel compressionModel, nint changeMaskData, int startOffset, ref Snapshot snapshot, in Snapshot baseline)
         {
-            var changeMask = global::Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, 1);
+            var changeMask = global::Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, ChangeMaskBits);
             if (((changeMask & (1 << 0)) != 0))
                 snapshot.Position_x = reader.ReadPackedIntDelta(baseline.Position_x, compressionModel);
             else

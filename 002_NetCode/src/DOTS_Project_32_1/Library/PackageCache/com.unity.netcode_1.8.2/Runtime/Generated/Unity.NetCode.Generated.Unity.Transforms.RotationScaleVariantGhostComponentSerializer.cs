@@ -51,13 +51,13 @@ namespace Unity_NetCode_Generated_Unity_Transforms
         static void CopyFromSnapshotGenerated(in global::Unity.NetCode.GhostDeserializerState deserializerState, ref global::Unity.Transforms.LocalTransform component, float snapshotInterpolationFactor, float snapshotInterpolationFactorRaw, in Snapshot snapshotBefore, in Snapshot snapshotAfter)
         {
             snapshotInterpolationFactor = snapshotInterpolationFactorRaw;
-            global::Unity.Mathematics.quaternion valueBefore = global::Unity.Mathematics.math.normalize(new global::Unity.Mathematics.quaternion((float)snapshotBefore.RotationX * 0.001f, (float)snapshotBefore.RotationY * 0.001f, (float)snapshotBefore.RotationZ * 0.001f, (float)snapshotBefore.RotationW * 0.001f));
-            global::Unity.Mathematics.quaternion valueAfter = global::Unity.Mathematics.math.normalize(new global::Unity.Mathematics.quaternion((float)snapshotAfter.RotationX * 0.001f, (float)snapshotAfter.RotationY * 0.001f, (float)snapshotAfter.RotationZ * 0.001f, (float)snapshotAfter.RotationW * 0.001f));
-            component.Rotation = global::Unity.Mathematics.math.slerp(valueBefore, valueAfter, snapshotInterpolationFactor);
+            global::Unity.Mathematics.quaternion rotationBefore = global::Unity.Mathematics.math.normalize(new global::Unity.Mathematics.quaternion(snapshotBefore.RotationX * 0.001f, snapshotBefore.RotationY * 0.001f, snapshotBefore.RotationZ * 0.001f, snapshotBefore.RotationW * 0.001f));
+            global::Unity.Mathematics.quaternion rotationAfter = global::Unity.Mathematics.math.normalize(new global::Unity.Mathematics.quaternion(snapshotAfter.RotationX * 0.001f, snapshotAfter.RotationY * 0.001f, snapshotAfter.RotationZ * 0.001f, snapshotAfter.RotationW * 0.001f));
+            component.Rotation = global::Unity.Mathematics.math.slerp(rotationBefore, rotationAfter, snapshotInterpolationFactor);
             snapshotInterpolationFactor = snapshotInterpolationFactorRaw;
-            float valueBefore1 = (float)snapshotBefore.Scale * 0.001f;
-            float valueAfter1 = (float)snapshotAfter.Scale * 0.001f;
-            component.Scale = global::Unity.Mathematics.math.lerp(valueBefore1, valueAfter1, snapshotInterpolationFactor);
+            float scaleBefore = snapshotBefore.Scale * 0.001f;
+            float scaleAfter = snapshotAfter.Scale * 0.001f;
+            component.Scale = global::Unity.Mathematics.math.lerp(scaleBefore, scaleAfter, snapshotInterpolationFactor);
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
@@ -169,9 +169,9 @@ namespace Unity_NetCode_Generated_Unity_Transforms
 
         static bool SetupFunctionPointers(ref global::Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.State state, ref global::Unity.Entities.SystemState systemState)
         {
-            if ((systemState.WorldUnmanaged.Flags & (global::Unity.Entities.WorldFlags)257) != (global::Unity.Entities.WorldFlags)257
-                && (systemState.WorldUnmanaged.Flags & (global::Unity.Entities.WorldFlags)513) != (global::Unity.Entities.WorldFlags)513
-                && (systemState.WorldUnmanaged.Flags & (global::Unity.Entities.WorldFlags)1025) != (global::Unity.Entities.WorldFlags)1025)
+            if ((systemState.WorldUnmanaged.Flags & global::Unity.Entities.WorldFlags.GameServer) != global::Unity.Entities.WorldFlags.GameServer
+                && (systemState.WorldUnmanaged.Flags & global::Unity.Entities.WorldFlags.GameClient) != global::Unity.Entities.WorldFlags.GameClient
+                && (systemState.WorldUnmanaged.Flags & global::Unity.Entities.WorldFlags.GameThinClient) != global::Unity.Entities.WorldFlags.GameThinClient)
                 return false;
             state.PostSerialize = new global::Unity.NetCode.PortableFunctionPointer<global::Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.PostSerializeDelegate>(AOT_PostSerialize);
             state.Serialize = new global::Unity.NetCode.PortableFunctionPointer<global::Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.SerializeDelegate>(AOT_Serialize);
@@ -215,24 +215,24 @@ namespace Unity_NetCode_Generated_Unity_Transforms
         [global::AOT.MonoPInvokeCallback(typeof(global::Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.RestoreFromBackupDelegate))]
         private static void AOT_RestoreFromBackup(nint componentData, nint backupData)
         {
-            var unpacker = new Unity_NetCode_Generated_Unity_Transforms_RotationScaleVariantGhostComponentSerializer();
-            unpacker.RestoreFromBackup(componentData, backupData);
+            var serializer = new Unity_NetCode_Generated_Unity_Transforms_RotationScaleVariantGhostComponentSerializer();
+            serializer.RestoreFromBackup(componentData, backupData);
         }
 
         [global::Unity.Burst.BurstCompile(DisableDirectCall = true)]
         [global::AOT.MonoPInvokeCallback(typeof(global::Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.PredictDeltaDelegate))]
         private static void AOT_PredictDelta(nint snapshotData, nint baseline1Data, nint baseline2Data, ref global::Unity.NetCode.GhostDeltaPredictor predictor)
         {
-            var unpacker = new Unity_NetCode_Generated_Unity_Transforms_RotationScaleVariantGhostComponentSerializer();
-            unpacker.PredictDelta(snapshotData, baseline1Data, baseline2Data, ref predictor);
+            var serializer = new Unity_NetCode_Generated_Unity_Transforms_RotationScaleVariantGhostComponentSerializer();
+            serializer.PredictDelta(snapshotData, baseline1Data, baseline2Data, ref predictor);
         }
 
         [global::Unity.Burst.BurstCompile(DisableDirectCall = true)]
         [global::AOT.MonoPInvokeCallback(typeof(global::Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.DeserializeDelegate))]
         private static void AOT_Deserialize(nint snapshotData, nint baselineData, ref global::Unity.Collections.DataStreamReader reader, ref global::Unity.Collections.StreamCompressionModel compressionModel, nint changeMaskData, int startOffset)
         {
-            var unpacker = new Unity_NetCode_Generated_Unity_Transforms_RotationScaleVariantGhostComponentSerializer();
-            unpacker.Deserialize(ref reader, in compressionModel, changeMaskData, startOffset, snapshotData, baselineData);
+            var serializer = new Unity_NetCode_Generated_Unity_Transforms_RotationScaleVariantGhostComponentSerializer();
+            serializer.Deserialize(ref reader, in compressionModel, changeMaskData, startOffset, snapshotData, baselineData);
         }
 
         void global::Unity.NetCode.IGhostSerializer.CopyToSnapshot(in global::Unity.NetCode.GhostSerializerState serializerState, nint snapshot, nint component)
