@@ -128,8 +128,9 @@ public class CombatTests
         Assert.Equal(0, client.EntityManager.GetComponentData<PlayerSyncedData>(player).playerSpectateNetworkId);
         Assert.True(stain.activeSelf);
         Host.Send(host.Server, shot, toClient);
+        Host.Send(host.Server, shot, toClient);
         Deliver();
-        Assert.Equal(-5, client.EntityManager.GetComponentData<PlayerSyncedData>(player).hp);
+        Assert.Equal(-15, client.EntityManager.GetComponentData<PlayerSyncedData>(player).hp);
         Assert.Equal(1, client.EntityManager.GetComponentData<PlayerSyncedData>(player).playerSpectateNetworkId);
 
         foreach (var headshot in new[] { true, false })

@@ -56,12 +56,13 @@ public class ServerGameplayTests
         var emitter = new GameObject("Emitter");
 
         StaticCallSounds.SyncSoundPlayer(emitter, 42);
+        Host.Send(host.Clients[1], new SoundRPC { eventSoundId = 7 });
         Assert.Equal((42u, emitter), Assert.Single(AkUnitySoundEngine.Posted));
         host.Tick();
-        Assert.Equal(1, Assert.Single(Host.All<SoundRPC>(host.Clients[1])).originNetworkId);
+        Assert.Equal(new[] { 1, 2 }, Host.All<SoundRPC>(host.Clients[1]).Select(rpc => rpc.originNetworkId).Order());
 
         host.Tick();
-        Assert.Equal(new uint[] { 42, 42 }, AkUnitySoundEngine.Posted.Select(p => p.EventId));
+        Assert.Equal(new uint[] { 7, 42, 42 }, AkUnitySoundEngine.Posted.Select(p => p.EventId).Order());
         Assert.All(host.Clients, client => Assert.Empty(Host.All<SoundRPC>(client)));
     }
 

@@ -27,7 +27,7 @@ partial struct ShootClientSystem: ISystem
         
                     if(Game.Instance.entityManager.HasComponent<GhostOwnerIsLocal>(request.hitEntity))
                         BloodScreenEffect.Instance.ShowBloodStain();    
-                    entityCommandBuffer.SetComponent(request.hitEntity,syncedData);
+                    Game.Instance.entityManager.SetComponentData(request.hitEntity,syncedData);
                 }
             }
             entityCommandBuffer.DestroyEntity(entity);

@@ -25,14 +25,14 @@ internal partial struct SoundSyncSystem : ISystem
             originSound = command.ValueRO.eventSoundId;
             originId = state.EntityManager.GetComponentData<NetworkId>(request.ValueRO.SourceConnection).Value;
             commandBuffer.DestroyEntity(entity);
-        }
 
-        if (originId != null && originSound != null)
-        {
-            var rpc = commandBuffer.CreateEntity();
-            commandBuffer.AddComponent(rpc, new SoundRPC
-                { originNetworkId = (int)originId, eventSoundId = (uint)originSound });
-            commandBuffer.AddComponent<SendRpcCommandRequest>(rpc);
+            if (originId != null && originSound != null)
+            {
+                var rpc = commandBuffer.CreateEntity();
+                commandBuffer.AddComponent(rpc, new SoundRPC
+                    { originNetworkId = (int)originId, eventSoundId = (uint)originSound });
+                commandBuffer.AddComponent<SendRpcCommandRequest>(rpc);
+            }
         }
 
 
